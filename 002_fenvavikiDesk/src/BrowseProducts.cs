@@ -25,7 +25,6 @@ namespace fenvavik.iDesk
 	/*
 	 * BLOQUE: Eventos y propiedades específicas de idesk externo
 	 */
-	public delegate void OnTreeMouseUp(Object sender,MouseEventArgs e);
 
 
 

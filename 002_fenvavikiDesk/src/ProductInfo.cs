@@ -27,7 +27,7 @@ namespace fenvavik.iDesk
         {
             get
             {
-                return lblDescargaPendiente.Visible;
+                return !lblDescargaPendiente.Visible;
             }
             set
             {

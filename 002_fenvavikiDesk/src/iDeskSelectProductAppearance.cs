@@ -5,7 +5,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
 
 using fenvavik.iDesk;
-using fenvavik.PRBD;
 using fenvavik.ProductModel;
 using fenvavik.ViewInterfaces;
 using fenvavik.utils;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using fenvavik.CommonControls;
-using fenvavik.CommonControls.UCConfig;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 

@@ -314,7 +314,7 @@ namespace fenvavik.iDesk
 
 		public void removeAlbumNode()
 		{
-			if (this.mAlbumList == null || mAlbumList.Length > 0)
+			if (this.mAlbumList == null || mAlbumList.Length == 0)
 			{
 				view.treeControl.tree.Nodes["MainAlbum"].Remove();
 			}
@@ -586,7 +586,7 @@ namespace fenvavik.iDesk
 
 		public void removeCompositionNode()
 		{
-			if (this.mCompositionList == null || mCompositionList.Length > 0)
+			if (this.mCompositionList == null || mCompositionList.Length == 0)
 			{
 				view.treeControl.tree.Nodes["MainComposition"].Remove();
 			}
@@ -604,7 +604,7 @@ namespace fenvavik.iDesk
 
 		public void removeGiftNode()
 		{
-			if (this.mGiftList == null || mGiftList.Length > 0)
+			if (this.mGiftList == null || mGiftList.Length == 0)
 			{
 				view.treeControl.tree.Nodes["MainGift"].Remove();
 			}
