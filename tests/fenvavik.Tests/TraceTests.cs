@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using fenvavik.utils.Diagnostic;
 using Xunit;
@@ -57,6 +58,75 @@ namespace fenvavik.Tests
 		public void UnknownChannelDoesNotThrow()
 		{
 			Assert.False(IxTrace.Write("nobody", "lost", TraceLevel.Exception, TraceType.Exception, "", "", ""));
+		}
+
+		static Exception Thrown()
+		{
+			try
+			{
+				throw new InvalidOperationException("boom");
+			}
+			catch (Exception ex)
+			{
+				return ex;
+			}
+		}
+
+		[Fact]
+		public void TextFormatAndWriteException()
+		{
+			string dir = NewDir();
+			IxTrace.Add("text", dir, "Log", "text.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Text);
+			IxTrace.Write("text", "hello", TraceLevel.Warning, TraceType.Error, "f.cs", "F", "C");
+			IxTrace.Clear();
+			string text = File.ReadAllText(Path.Combine(dir, "Log/text.log"), Encoding.Unicode);
+			Assert.Contains("Fichero: f.cs Función: F Clase: C", text);
+			Assert.Contains("Nivel: Warning Tipo: Error", text);
+			Assert.Contains("hello", text);
+
+			Exception ex = Thrown();
+			// Without symbols (mono --debug) the line is -1 and the file is the module
+			string where = ExceptionParser.ExeName(ex) + "," + ExceptionParser.FileLineNumber(ex);
+			Tracer tracer = new Tracer(dir, "Log", "ex.log", 100000, 2, TraceLevel.Error, TraceFormat.Text, false);
+			Assert.True(tracer.WriteException("app", ex, TraceLevel.Exception, TraceType.Exception));
+			Assert.False(tracer.WriteException("skipped", ex, TraceLevel.Detail, TraceType.Exception));
+			tracer.Close();
+			text = File.ReadAllText(Path.Combine(dir, "Log/ex.log"), Encoding.Unicode);
+			Assert.Contains("app boom", text);
+			Assert.Contains("Fichero[" + ExceptionParser.FileLineNumber(ex) + ",", text);
+			Assert.Contains("]: " + ExceptionParser.ExeName(ex) + " Función: Thrown Clase: fenvavik.Tests.TraceTests", text);
+			Assert.DoesNotContain("skipped", text);
+
+			tracer = new Tracer(dir, "Log", "exx.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel, false);
+			tracer.WriteException("app", ex, TraceLevel.Exception, TraceType.Exception);
+			tracer.Close();
+			text = File.ReadAllText(Path.Combine(dir, "Log/exx.log"), Encoding.Unicode);
+			Assert.Contains("\tapp\tboom[" + where + "]\t", text);
+			Assert.Contains("\tThrown\tfenvavik.Tests.TraceTests\tException\tException\t", text);
+		}
+
+		[Fact]
+		public void EncryptAllWritesADesEncryptedLog()
+		{
+			string dir = NewDir();
+			IxTrace.EncryptAll = true;
+			try
+			{
+				IxTrace.Add("secret", dir, "Log", "secret.log", 100000, 2, TraceLevel.Verbose, TraceFormat.Excel);
+			}
+			finally
+			{
+				IxTrace.EncryptAll = false;
+			}
+			IxTrace.Write("secret", "hidden text", TraceLevel.Error, TraceType.Error, "f.cs", "F", "C");
+			IxTrace.Clear();
+
+			byte[] raw = File.ReadAllBytes(Path.Combine(dir, "Log/secret.log"));
+			Assert.DoesNotContain("hidden", Encoding.UTF8.GetString(raw));
+			DES des = new DESCryptoServiceProvider();
+			des.Key = des.IV = Encoding.ASCII.GetBytes("KEY8BYTE");
+			using (StreamReader reader = new StreamReader(new CryptoStream(new MemoryStream(raw), des.CreateDecryptor(), CryptoStreamMode.Read)))
+				Assert.Contains("hidden text\tError\tError\tf.cs\tF\tC", reader.ReadToEnd());
 		}
 	}
 }

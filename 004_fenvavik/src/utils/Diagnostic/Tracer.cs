@@ -338,7 +338,7 @@ Nivel: {9} Tipo: {10}
 			string result = 
 				string.Format(
 				template,time.ToString("dd/MM/yyyy"),time.ToString("HH:mm:ss:ff"),
-				appmessage,ExceptionParser.Message(ex),currentFunctionName,currentFileLineNumber,
+				appmessage,ExceptionParser.Message(ex),currentFileName,currentFileLineNumber,
 				currentFileColumnNumber,
 				currentFunctionName, currentClassName, currentTraceLevel.ToString(), currentTraceType.ToString(),
 				ExceptionParser.StackTrace(ex));

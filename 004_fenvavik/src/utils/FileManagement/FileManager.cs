@@ -169,7 +169,7 @@ namespace fenvavik.utils.FileManagement
             DirectoryInfo di = new DirectoryInfo(path);
             FileInfo[] fi = di.GetFiles();
             foreach (FileInfo f in fi)
-                if (filter.Check(f.Name))
+                if (filter.Check(f.FullName))
                     size += (ulong)f.Length;
             if (recurse)
             {
@@ -857,8 +857,8 @@ namespace fenvavik.utils.FileManagement
                     dp.Attributes = GetCorrectDirectoryAttributes(s);
                 }
                 CopyStructureWithFilter(s, dest, filter, renamer);
-                //Last but not least: need to delete the directory if don't have any file
-                if (Directory.GetFiles(dest).Length == 0)
+                //Last but not least: need to delete the directory if don't have any file or folder
+                if (Directory.GetFileSystemEntries(dest).Length == 0)
                     Directory.Delete(dest);
             }
         }
@@ -1248,7 +1248,8 @@ namespace fenvavik.utils.FileManagement
                 string DestPath2 = DestPath;
                 if (c != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(0, c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    Directory.CreateDirectory(DestPath2);
                 }
 
                 //Fire start event
@@ -1281,7 +1282,8 @@ namespace fenvavik.utils.FileManagement
                 string DestPath2 = DestPath;
                 if (c != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(0, c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    Directory.CreateDirectory(DestPath2);
                 }
 
                 //Fire start event
@@ -1455,6 +1457,7 @@ namespace fenvavik.utils.FileManagement
                 //Gets the total files to do the progress report
                 totalFiles = entries.Length;
                 this.actualFile = 0;
+                this.renamedPairList.Clear();
                 cancel = false;
                 CopyFilesWithFilter(entries, DestPath, filter, renamer);
                 //Fire End Event
@@ -1517,7 +1520,7 @@ namespace fenvavik.utils.FileManagement
                 fileDest = DestPath + "\\" + Path.GetFileName(s);
                 File.Move(s, fileDest);
                 //Force file attributes
-                File.SetAttributes(fileDest, GetCorrectAttributes(s));
+                File.SetAttributes(fileDest, GetCorrectAttributes(fileDest));
                 //Aument progress bar
                 actualFile++;
                 OnMoveProgress(CalculatePercentDouble());
@@ -1577,7 +1580,7 @@ namespace fenvavik.utils.FileManagement
                     fileDest = DestPath + "\\" + Path.GetFileName(s);
                     File.Move(s, fileDest);
                     //Force file attributes
-                    File.SetAttributes(fileDest, GetCorrectAttributes(s));
+                    File.SetAttributes(fileDest, GetCorrectAttributes(fileDest));
                     //Aument progress bar
                     actualFile++;
                     OnMoveProgress(CalculatePercentDouble());
@@ -1610,8 +1613,8 @@ namespace fenvavik.utils.FileManagement
                         dp.Attributes = GetCorrectDirectoryAttributes(s);
                     }
                     MoveStructureWithFilter(s, fileDest, Recurse, filter);
-                    //Last but not least: need to delete the directory if don't have any file
-                    if (Directory.GetFiles(fileDest).Length == 0)
+                    //Last but not least: need to delete the directory if don't have any file or folder
+                    if (Directory.GetFileSystemEntries(fileDest).Length == 0)
                         Directory.Delete(fileDest);
                 }
             }
@@ -1877,8 +1880,8 @@ namespace fenvavik.utils.FileManagement
                         break;
                     }
                     DeleteNoStructureWithFilter(s, Recurse, filter);
-                    //Last but not least: need to delete the directory if don't have any file
-                    if (Directory.GetFiles(s).Length == 0)
+                    //Last but not least: need to delete the directory if don't have any file or folder
+                    if (Directory.GetFileSystemEntries(s).Length == 0)
                         Directory.Delete(s);
                 }
             }
