@@ -648,35 +648,30 @@ namespace Infragistics.Win.UltraWinTree
 		}
 
 		/// <summary>
-		/// Shows a node's images and colours from its own override, else the tree's.
+		/// Shows a node's images and NodeAppearance colours, each from its own override if set there,
+		/// else from the tree's.
 		/// </summary>
 		internal void ApplyAppearance(UltraTreeNode node, bool withChildren)
 		{
-			object image = FindAppearance(node, 0).Image;
-			if (node.IsExpanded && FindAppearance(node, 1).Image != null)
-				image = FindAppearance(node, 1).Image;
-			object selectedImage = FindAppearance(node, 2).Image;
+			object image = FindImage(node, 0);
+			if (node.IsExpanded && FindImage(node, 1) != null)
+				image = FindImage(node, 1);
+			object selectedImage = FindImage(node, 2);
 			node.ImageKey = ImageKeyOf(image);
 			node.SelectedImageKey = selectedImage == null ? node.ImageKey : ImageKeyOf(selectedImage);
-			node.ForeColor = FindAppearance(node, 0).ForeColor;
-			node.BackColor = FindAppearance(node, 0).BackColor;
+			AppearanceBase own = node.OwnOverride == null ? null : node.OwnOverride.NodeAppearance;
+			node.ForeColor = own != null && !own.ForeColor.IsEmpty ? own.ForeColor : Override.NodeAppearance.ForeColor;
+			node.BackColor = own != null && !own.BackColor.IsEmpty ? own.BackColor : Override.NodeAppearance.BackColor;
 			if (withChildren)
 				foreach (UltraTreeNode child in node.Nodes)
 					ApplyAppearance(child, true);
 		}
 
-		/// <summary>
-		/// The node's own appearance of this part when it sets an image or colour, else the tree's.
-		/// </summary>
-		private AppearanceBase FindAppearance(UltraTreeNode node, int part)
+		private object FindImage(UltraTreeNode node, int part)
 		{
-			if (node.OwnOverride != null)
-			{
-				AppearanceBase own = node.OwnOverride.GetAppearance(part);
-				if (own.Image != null || !own.ForeColor.IsEmpty || !own.BackColor.IsEmpty)
-					return own;
-			}
-			return Override.GetAppearance(part);
+			if (node.OwnOverride != null && node.OwnOverride.GetAppearance(part).Image != null)
+				return node.OwnOverride.GetAppearance(part).Image;
+			return Override.GetAppearance(part).Image;
 		}
 
 		private void ResetImages()
