@@ -1,0 +1,24 @@
+using fenvavik.iDesk;
+using fenvavik.OrderModel;
+using fenvavik.utils.Database;
+using fenvavik.utils.Image;
+
+namespace fenvavik.OrderLabManager.Plugin
+{
+	public delegate void OnOrderLabManagerPluginStart();
+	public delegate void OnOrderLabManagerPluginProgress(int percent);
+	public delegate void OnOrderLabManagerPluginEnd(int status, string statusMessage);
+
+	/// <summary>
+	/// A lab's module that processes the jobs of an order; the host loads it and hands it in.
+	/// ProcessOrder returns -1 and sets error when the job fails.
+	/// </summary>
+	public abstract class OrderLabManagerPlugin
+	{
+		public event OnOrderLabManagerPluginStart OrderLabManagerPluginStart;
+		public event OnOrderLabManagerPluginProgress OrderLabManagerPluginProgress;
+		public event OnOrderLabManagerPluginEnd OrderLabManagerPluginEnd;
+
+		public abstract int ProcessOrder(int jobNumber, ref string error, AccessDatabase bd, Order order, string lang, DTPConfigFile dtpConfig, ImageProcessing imageProc);
+	}
+}
