@@ -15,7 +15,8 @@ namespace fenvavik.utils.SendOrder
 {
     public class Config
     {
-        private ArrayList hDirs;
+        [XmlArrayItem(typeof(Order))]
+        public ArrayList hDirs;
 
         public Config()
         {

@@ -316,7 +316,7 @@ namespace fenvavik.utils.SendOrder
 
 			this.Tabs.Tabs.Remove(tabProceso.Tab);
 
-			this.dic = pdic;
+			this.dicPlus = this.dic = pdic;
 			// Initializate and configure the ftp protocol object
 			this.ftp = new fenvavik.utils.FTP.FTPFactory();
 			this.ftp.OnUploadFile+=new fenvavik.utils.FTP.FTPFactory.OnUploadProgress(ftp_OnUploadFile);
@@ -375,7 +375,7 @@ namespace fenvavik.utils.SendOrder
 			//
 			InitializeComponent();
 			this.ows = pOws;
-			this.dic = pdic;
+			this.dicPlus = this.dic = pdic;
 			this.InitLang(dic);
 
 
@@ -1327,7 +1327,7 @@ namespace fenvavik.utils.SendOrder
 				tmpFile=this.CreateTestFTPFile(out this.testFTPFileTotalSize);
 
 
-				string folder="./"+System.DateTime.Now.ToString("dd:MM:yyyy:mm:ss")+new Random().Next(System.Int32.MaxValue).ToString();
+				string folder="./"+System.DateTime.Now.ToString("dd-MM-yyyy-mm-ss")+new Random().Next(System.Int32.MaxValue).ToString();
 				string file=folder+"/sendtoftp";
 				if(this.TestFTPProgress!=null)
 				{
@@ -1345,6 +1345,7 @@ namespace fenvavik.utils.SendOrder
 			}
 			catch(Exception ex1)
 			{
+				res=false;
 				if(this.TestFTPError!=null)
 				{
 					this.TestFTPError(ex1.ToString());
@@ -1535,7 +1536,7 @@ namespace fenvavik.utils.SendOrder
 
 
 				order = IOF3Manager.Load(strOrder);
-				File.Create(strDir+@"\end.xml");
+				File.Create(strDir+@"\end.xml").Close();
 				uProgressFile.Value=0;
 				OrderLabManagerEnd(100,"");
 				//--
@@ -1714,7 +1715,7 @@ namespace fenvavik.utils.SendOrder
 					{
 						this.txtStatus.Text = dicPlus.Literal("MSGNoCompleteOrder");
 					}
-					File.Create(strDir+@"\end.xml");
+					File.Create(strDir+@"\end.xml").Close();
 					if(OnOrderSendedFTP2!=null)
 						OnOrderSendedFTP2(true,order.OrderData.DealerOrderNumber);
 				}
@@ -2031,7 +2032,7 @@ namespace fenvavik.utils.SendOrder
 					}
 
 				}
-				File.Create(strDir+@"\end.xml");
+				File.Create(strDir+@"\end.xml").Close();
 
 				ProgressPlugin.Value=100;
 				//--------
@@ -2152,7 +2153,7 @@ namespace fenvavik.utils.SendOrder
 						//---------
 					}
 				}
-				File.Create(strDir+@"\end.xml");
+				File.Create(strDir+@"\end.xml").Close();
 				//--------
 				//--
 				uProgressFile.Value=100;
