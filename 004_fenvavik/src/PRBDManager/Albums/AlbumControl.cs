@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using fenvavik.ProductModel.Products;
 using fenvavik.utils.Database;
 
@@ -17,11 +18,19 @@ namespace fenvavik.PRBDManager.Albums
 		}
 
 		/// <summary>
-		/// The album of a product code
+		/// The album of a product code, or null
 		/// </summary>
 		public Album findAlbumByProductCode(string productCode)
 		{
-			throw new NotImplementedException(); // issue 7
+			DataTable albums = bd.Select("SELECT CodigoProducto, TapaWidth, TapaHeight, MinDPI FROM Albums WHERE CodigoProducto = ?", productCode);
+			if (albums.Rows.Count == 0)
+				return null;
+			Album album = new Album();
+			album.CodigoProducto = (string)albums.Rows[0]["CodigoProducto"];
+			album.TapaWidth = Convert.ToDouble(albums.Rows[0]["TapaWidth"]);
+			album.TapaHeight = Convert.ToDouble(albums.Rows[0]["TapaHeight"]);
+			album.MinDPI = Convert.ToInt32(albums.Rows[0]["MinDPI"]);
+			return album;
 		}
 	}
 }

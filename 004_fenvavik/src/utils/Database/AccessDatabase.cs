@@ -1,10 +1,44 @@
+using System.Data;
+using Mono.Data.Sqlite;
+
 namespace fenvavik.utils.Database
 {
 	/// <summary>
-	/// The order and product database. SendOrder only hands it on.
-	/// issue 7: opens the database file (SQLite through Mono.Data.Sqlite).
+	/// The order and product database: a SQLite file (Access/Jet does not exist here) made from
+	/// Data/Database/fenvavik.sql. Each query opens the file, runs and closes it.
 	/// </summary>
 	public class AccessDatabase
 	{
+		private string connectionString;
+
+		public AccessDatabase(string file)
+		{
+			SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
+			builder.DataSource = file;
+			builder.FailIfMissing = true;
+			this.connectionString = builder.ConnectionString;
+		}
+
+		/// <summary>
+		/// The rows of a query; each ? in the SQL takes the next of values.
+		/// </summary>
+		public DataTable Select(string sql, params object[] values)
+		{
+			SqliteConnection connection = new SqliteConnection(connectionString);
+			try
+			{
+				connection.Open();
+				SqliteCommand command = new SqliteCommand(sql, connection);
+				foreach (object value in values)
+					command.Parameters.Add(new SqliteParameter(null, value));
+				DataTable table = new DataTable();
+				new SqliteDataAdapter(command).Fill(table);
+				return table;
+			}
+			finally
+			{
+				connection.Close();
+			}
+		}
 	}
 }
