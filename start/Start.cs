@@ -5,10 +5,16 @@
  * verb.
  */
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.utils.SendOrder;
+
+using fenvavik.iDesk;
+using fenvavik.ProductModel;
+using fenvavik.ProductModel.Products;
 
 namespace fenvavik.Start
 {
@@ -26,6 +32,10 @@ namespace fenvavik.Start
 					return History(args);
 				case "ftp-test":
 					return FtpTest(args);
+				case "select-product":
+					return SelectProduct(args);
+				case "select-view":
+					return SelectView(args);
 				default:
 					Console.Error.WriteLine("usage: Start.exe <verb> <arguments>; the README lists the verbs");
 					return 1;
@@ -132,6 +142,195 @@ namespace fenvavik.Start
 			control.Dock = DockStyle.Fill;
 			form.Controls.Add(control);
 			Application.Run(form);
+		}
+
+		/// <summary>
+		/// The catalog file of the select-product verb: folders and products as the ProductModel
+		/// classes serialize them.
+		/// </summary>
+		public class Catalog
+		{
+			public FolderStruct[] Folders;
+			public Album[] Albums;
+			public Composition[] Compositions;
+			public Gift[] Gifts;
+		}
+
+		static iDeskSelectProductControler selectControler;
+
+		/// <summary>
+		/// select-product imagesFolder catalog.xml: the first design's product selection over the
+		/// catalog. Continue (or a double-click on a product) prints the chosen product, Cancel
+		/// prints Cancel.
+		/// </summary>
+		static int SelectProduct(string[] args)
+		{
+			if (args.Length < 3)
+			{
+				Console.Error.WriteLine("usage: Start.exe select-product <imagesFolder> <catalog.xml>");
+				return 1;
+			}
+			Catalog catalog = (Catalog)new XmlSerializer(typeof(Catalog)).Deserialize(new StreamReader(args[2]));
+			selectControler = new iDeskSelectProductControler(args[1], SelectLocales(), LoadSelectAppearance());
+			selectControler.ClickButtonRight1 += new EventHandler(SelectContinue);
+			selectControler.ClickButtonRight2 += new EventHandler(SelectCancel);
+			selectControler.setColecciones(catalog.Folders, catalog.Albums, catalog.Compositions, catalog.Gifts);
+			selectControler.removeAlbumNode();
+			selectControler.removeCompositionNode();
+			selectControler.removeGiftNode();
+			ShowInForm(selectControler.Control, "Select product");
+			return 0;
+		}
+
+		static void SelectContinue(object sender, EventArgs e)
+		{
+			Product product = selectControler.Album;
+			if (product == null) product = selectControler.Composition;
+			if (product == null) product = selectControler.Gift;
+			if (product != null)
+			{
+				Console.WriteLine("Continue {0} {1} {2} {3}", product.GetType().Name, product.IDProducto, product.CodigoProducto, product.Nombre);
+				selectControler.Control.FindForm().Close();
+			}
+		}
+
+		static void SelectCancel(object sender, EventArgs e)
+		{
+			Console.WriteLine("Cancel");
+			((Control)sender).FindForm().Close();
+		}
+
+		/// <summary>
+		/// The texts of the product selection that the localization class leaves to its host.
+		/// </summary>
+		static iDeskSelectProductLocalization SelectLocales()
+		{
+			iDeskSelectProductLocalization locales = new iDeskSelectProductLocalization();
+			locales.LocaleInfoPanelTitle = "Information";
+			locales.LocaleInfoPanelContent = "Browse the folders to choose a product";
+			locales.LocaleButtonRight1 = "Continue";
+			locales.LocaleButtonRight2 = "Cancel";
+			locales.LocaleFenvavikRights = "Fenvavik";
+			locales.LocaleDirectoryTree = "Products";
+			return locales;
+		}
+
+		static iDeskSelectProductAppearance LoadSelectAppearance()
+		{
+			string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "iDeskSelectProductAppearance.xml");
+			using (StreamReader reader = new StreamReader(path))
+			{
+				return (iDeskSelectProductAppearance)new XmlSerializer(typeof(iDeskSelectProductAppearance)).Deserialize(reader);
+			}
+		}
+
+		static Bitmap LoadBitmap(string folder, string path)
+		{
+			path = Path.Combine(folder, path);
+			return File.Exists(path) ? new Bitmap(path) : null;
+		}
+
+		/// <summary>
+		/// select-view [imagesFolder]: iDeskSelectProductView styled with the first design's
+		/// appearance settings; its buttons print Continue or Cancel.
+		/// </summary>
+		static int SelectView(string[] args)
+		{
+			string images = args.Length > 1 ? args[1] : "";
+			iDeskSelectProductAppearance a = LoadSelectAppearance();
+			iDeskSelectProductLocalization locales = SelectLocales();
+			iDeskSelectProductView view = new iDeskSelectProductView();
+			view.LocaleWindowTitle = "Select product";
+			view.LocaleInfoPanelTitle = locales.LocaleInfoPanelTitle;
+			view.LocaleInfoPanelContent = locales.LocaleInfoPanelContent;
+			view.LocaleButtonRight1 = locales.LocaleButtonRight1;
+			view.LocaleButtonRight2 = locales.LocaleButtonRight2;
+			view.LocaleFenvavikRights = locales.LocaleFenvavikRights;
+			view.LocaleDirectoryTree = locales.LocaleDirectoryTree;
+			view.BackColor = a.FormBackSerializableColor.getColor();
+			view.BackgroundImage = LoadBitmap(images, a.FormBackgroundImage);
+			view.AppFenvavikRightsFont = a.AppFenvavikRightsSerializableFont.getFont();
+			view.AppFenvavikRightsTextColor = a.AppFenvavikRightsTextSerializableColor.getColor();
+			view.AppButtonRight1Font = a.AppButtonRight1SerializableFont.getFont();
+			view.AppButtonRight1TextColor = a.AppButtonRight1TextSerializableColor.getColor();
+			view.AppButtonRight2Font = a.AppButtonRight2SerializableFont.getFont();
+			view.AppButtonRight2TextColor = a.AppButtonRight2TextSerializableColor.getColor();
+			view.AppShowButton1Right = a.AppShowButtonRight1;
+			view.AppShowButton2Right = a.AppShowButtonRight2;
+			view.AppInfoPanelTitleColor = a.AppInfoPanelTitleSerializableColor.getColor();
+			view.AppInfoPanelTitleFont = a.AppInfoPanelTitleSerializableFont.getFont();
+			view.AppInfoPanelContentColor = a.AppInfoPanelContentSerializableColor.getColor();
+			view.AppInfoPanelContentFont = a.AppInfoPanelContentSerializableFont.getFont();
+			view.AppInfoPanelStringsRectOffsetLeft = a.AppInfoPanelStringsRectOffsetLeft;
+			view.AppInfoPanelStringsRectOffsetRight = a.AppInfoPanelStringsRectOffsetRight;
+			view.AppInfoPanelStringsRectOffsetTop = a.AppInfoPanelStringsRectOffsetTop;
+			view.AppInfoPanelStringsRectOffsetBottom = a.AppInfoPanelStringsRectOffsetBottom;
+			view.AppInfoPanelHorizontalTextAlign = a.AppInfoPanelHorizontalTextAlign;
+			view.AppInfoPanelVerticalTextAlign = a.AppInfoPanelVerticalTextAlign;
+			view.AppInfoPanelLogo = LoadBitmap(images, a.AppInfoPanelLogo);
+			view.AppInfoPanelLogoOffsetX = a.AppInfoPanelLogoOffsetX;
+			view.AppInfoPanelLogoOffsetY = a.AppInfoPanelLogoOffsetY;
+			view.AppInfoPanelBackColor = a.AppInfoPanelBackSerializableColor.getColor();
+			view.AppInfoPanelLineColor = a.AppInfoPanelLineSerializableColor.getColor();
+			view.AppInfoPanelLineWidth = a.AppInfoPanelLineWidth;
+			view.AppTreeTitleFont = a.AppTreeTitleSerializableFont.getFont();
+			view.AppTreeTitleColor = a.AppTreeTitleSerializableColor.getColor();
+			view.AppTreeTitleAlignment = a.AppTreeTitleAlignment;
+			view.AppTreeTitleTabBackgroundColor = a.AppTreeTitleTabBackgroundSerializableColor.getColor();
+			view.AppTreeBackSquareBackgroundColor = a.AppTreeBackSquareBackgroundSerializableColor.getColor();
+			view.AppTreeBackSquareLineColor = a.AppTreeBackSquareLineSerializableColor.getColor();
+			view.AppTreeBackSquareLineWidth = a.AppTreeBackSquareLineWidth;
+			view.AppTreeImageSize = a.AppTreeImageSize;
+			view.AppTreeNodeConnectorColor = a.AppTreeNodeConnectorSerializableColor.getColor();
+			view.AppTreeNodeConnectorStyle = a.AppTreeNodeConnectorStyle;
+			view.AppTreeShowLines = a.AppTreeShowLines;
+			view.AppTreeShowExpansionIndicator = a.AppTreeShowExpansionIndicator;
+			view.AppTreeSelectionType = a.AppTreeSelectionType;
+			view.AppTreeNodeStyle = a.AppTreeNodeStyle;
+			view.AppTreeNodesFont = a.AppTreeNodesSerializableFont.getFont();
+			view.AppTreeNormalNodeImageIndex = LoadBitmap(images, a.AppTreeImageFolderNormal);
+			view.AppTreeExpandedNodeImageIndex = LoadBitmap(images, a.AppTreeImageFolderExpanded);
+			view.AppTreeSelectedNodeImageIndex = LoadBitmap(images, a.AppTreeImageFolderSelected);
+			view.AppTreeHoverNodeImageIndex = LoadBitmap(images, a.AppTreeImageFolderHover);
+			view.AppTreeNormalNodeForeColor = a.AppTreeNormalNodeForeSerializableColor.getColor();
+			view.AppTreeNormalNodeBackColor = a.AppTreeNormalNodeBackSerializableColor.getColor();
+			view.AppTreeExpandedNodeForeColor = a.AppTreeExpandedNodeForeSerializableColor.getColor();
+			view.AppTreeExpandedNodeBackColor = a.AppTreeExpandedNodeBackSerializableColor.getColor();
+			view.AppTreeSelectedNodeForeColor = a.AppTreeSelectedNodeForeSerializableColor.getColor();
+			view.AppTreeSelectedNodeBackColor = a.AppTreeSelectedNodeBackSerializableColor.getColor();
+			view.AppTreeHoverNodeForeColor = a.AppTreeHoverNodeForeSerializableColor.getColor();
+			view.AppTreeHoverNodeBackColor = a.AppTreeHoverNodeBackSerializableColor.getColor();
+			view.AppTemplatePanelBackgroundColor = a.AppTemplatePanelBackgroundSerializableColor.getColor();
+			view.AppTemplatePanelLineColor = a.AppTemplatePanelLineSerializableColor.getColor();
+			view.AppTemplatePanelLineWidth = a.AppTemplatePanelLineWidth;
+			view.AppTemplatePanelTitleColor = a.AppTemplatePanelTitleSerializableColor.getColor();
+			view.AppTemplatePanelTitleFont = a.AppTemplatePanelTitleSerializableFont.getFont();
+			view.AppTemplatePanelContentColor = a.AppTemplatePanelContentSerializableColor.getColor();
+			view.AppTemplatePanelContentFont = a.AppTemplatePanelContentSerializableFont.getFont();
+			view.AppTemplatePanelStringsRectOffsetLeft = a.AppTemplatePanelStringsRectOffsetLeft;
+			view.AppTemplatePanelStringsRectOffsetRight = a.AppTemplatePanelStringsRectOffsetRight;
+			view.AppTemplatePanelStringsRectOffsetTop = a.AppTemplatePanelStringsRectOffsetTop;
+			view.AppTemplatePanelStringsRectOffsetBottom = a.AppTemplatePanelStringsRectOffsetBottom;
+			view.AppTemplatePanelHorizontalTextAlign = a.AppTemplatePanelHorizontalTextAlign;
+			view.AppTemplatePanelVerticalTextAlign = a.AppTemplatePanelVerticalTextAlign;
+			view.AppBackTemplateTexture = LoadBitmap(images, a.AppBackTemplateTexture);
+			view.AppButtonPanelTexture = LoadBitmap(images, a.AppButtonPanelTexture);
+			view.AppBottomPanelTexture = LoadBitmap(images, a.AppBottomPanelTexture);
+			view.AppTopPanelTexture = LoadBitmap(images, a.AppTopPanelTexture);
+			view.AppTopPanelLeftImage = LoadBitmap(images, a.AppTopPanelLeftImage);
+			view.AppTopPanelRightImage = LoadBitmap(images, a.AppTopPanelRightImage);
+			view.AppBottomPanelLogo = LoadBitmap(images, a.AppBottomPanelLogo);
+			view.SetTemplatePanel(locales.LocaleProductPreview, locales.LocaleInfoPanelContent, null);
+			view.OnButtonRight1Click = new EventHandler(ViewContinue);
+			view.OnButtonRight2Click = new EventHandler(SelectCancel);
+			Application.Run(view);
+			return 0;
+		}
+
+		static void ViewContinue(object sender, EventArgs e)
+		{
+			Console.WriteLine("Continue");
+			((Control)sender).FindForm().Close();
 		}
 	}
 }
