@@ -417,6 +417,7 @@ namespace Infragistics.Win.UltraWinTree
 		private NodeConnectorStyle nodeConnectorStyle;
 		private UIElement element;
 		private bool selecting;
+		private UltraTreeNode pendingSelection;
 
 		public new event AfterNodeSelectEventHandler AfterSelect;
 		public new event BeforeNodeChangedEventHandler BeforeExpand;
@@ -578,6 +579,14 @@ namespace Infragistics.Win.UltraWinTree
 			try
 			{
 				SelectedNode = node;
+				// Before its handle exists the TreeView only records the selection: the event is
+				// raised now, and the TreeView's own reselection once the handle exists raises none
+				if (!IsHandleCreated)
+				{
+					pendingSelection = node;
+					if (node != null && AfterSelect != null)
+						AfterSelect(this, new SelectEventArgs(new SelectedNodesCollection(node)));
+				}
 			}
 			finally
 			{
@@ -588,7 +597,7 @@ namespace Infragistics.Win.UltraWinTree
 		protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
 		{
 			// The TreeView selects its first node by itself when it gets the focus; this tree does not.
-			if (e.Action == TreeViewAction.Unknown && SelectedNode == null && !selecting)
+			if (e.Action == TreeViewAction.Unknown && SelectedNode == null && !selecting && e.Node != pendingSelection)
 				e.Cancel = true;
 			base.OnBeforeSelect(e);
 		}
@@ -596,6 +605,11 @@ namespace Infragistics.Win.UltraWinTree
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
 			base.OnAfterSelect(e);
+			if (pendingSelection != null && e.Node == pendingSelection)
+			{
+				pendingSelection = null;
+				return;
+			}
 			if (AfterSelect != null)
 				AfterSelect(this, new SelectEventArgs(new SelectedNodesCollection(e.Node as UltraTreeNode)));
 		}
