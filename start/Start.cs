@@ -5,10 +5,13 @@
  * verb.
  */
 using System;
+using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using fenvavik.OrderModel;
+using fenvavik.utils.Database;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.utils.SendOrder;
 
@@ -36,6 +39,10 @@ namespace fenvavik.Start
 					return SelectProduct(args);
 				case "select-view":
 					return SelectView(args);
+				case "plugin":
+					return PluginProcessing(args);
+				case "gather":
+					return Gather(args);
 				default:
 					Console.Error.WriteLine("usage: Start.exe <verb> <arguments>; the README lists the verbs");
 					return 1;
@@ -129,6 +136,111 @@ namespace fenvavik.Start
 		static void OnTestFTPError(string message)
 		{
 			Console.WriteLine("TestFTPError " + message);
+		}
+
+		static ArrayList ordersWaiting = new ArrayList();
+		static bool gathering;
+
+		/// <summary>
+		/// plugin SPOOL DATABASE OUTPUT SETTINGS: the plugin processing dialog hands each job of
+		/// the order folders of SPOOL (found in DATABASE by the folder's name) to the lab plugin
+		/// stand-in, which copies the job's frames into OUTPUT; prints the plugin's and the
+		/// dialog's events. Ends once every folder waiting at the start is done (Ok, or Error past
+		/// the retries), or when the window is closed.
+		/// </summary>
+		static int PluginProcessing(string[] args)
+		{
+			DTPConfigFile dtp = (DTPConfigFile)ConfigManager.Load(args[4], typeof(DTPConfigFile));
+			LabPlugin.CopyFramesPlugin plugin = new LabPlugin.CopyFramesPlugin(args[1], args[3]);
+			plugin.OrderLabManagerPluginStart += new fenvavik.OrderLabManager.Plugin.OnOrderLabManagerPluginStart(OnPluginStart);
+			plugin.OrderLabManagerPluginProgress += new fenvavik.OrderLabManager.Plugin.OnOrderLabManagerPluginProgress(OnPluginProgress);
+			plugin.OrderLabManagerPluginEnd += new fenvavik.OrderLabManager.Plugin.OnOrderLabManagerPluginEnd(OnPluginEnd);
+			FindOrdersWaiting(args[1]);
+			sendOrder = new SendOrder(args[1], new AccessDatabase(args[2]), plugin, dtp);
+			sendOrder.OnOrderSended += new OrderSended(OnOrderProcessed);
+			return RunUntilDone();
+		}
+
+		/// <summary>
+		/// gather SPOOL DEST DATABASE SETTINGS: the gather dialog copies each order folder of SPOOL
+		/// (its iof.xml holds the Order) into print folders under DEST, reading album covers from
+		/// DATABASE; prints each gathered file once every folder waiting at the start has its
+		/// end.xml, or ends when the window is closed.
+		/// </summary>
+		static int Gather(string[] args)
+		{
+			gathering = true;
+			DTPConfigFile dtp = (DTPConfigFile)ConfigManager.Load(args[4], typeof(DTPConfigFile));
+			FindOrdersWaiting(args[1]);
+			sendOrder = new SendOrder(args[1], args[2], new AccessDatabase(args[3]), dtp);
+			int result = RunUntilDone();
+			foreach (string file in Directory.GetFiles(args[2], "*", SearchOption.AllDirectories))
+				Console.WriteLine("Gathered " + file.Substring(args[2].TrimEnd('/').Length + 1));
+			return result;
+		}
+
+		static void FindOrdersWaiting(string spool)
+		{
+			foreach (string dir in Directory.GetDirectories(spool))
+				if (OrderWaiting(dir))
+					ordersWaiting.Add(dir);
+		}
+
+		/// <summary>
+		/// An order folder still to do: no end.xml yet or, in plugin processing, an Error one
+		/// within the dialog's retries (3)
+		/// </summary>
+		static bool OrderWaiting(string dir)
+		{
+			string end = Path.Combine(dir, "end.xml");
+			if (!File.Exists(Path.Combine(dir, "iof.xml")))
+				return false;
+			if (!File.Exists(end))
+				return true;
+			int retries;
+			return !gathering && EndOrderManager.ReadEndOrderStatus(end, out retries) == EndOrderStatus.Error && retries <= 3;
+		}
+
+		static int RunUntilDone()
+		{
+			sendOrder.VisibleChanged += new EventHandler(OnSendOrderVisibleChanged);
+			Timer timer = new Timer();
+			timer.Interval = 500;
+			timer.Tick += new EventHandler(OnDoneTimerTick);
+			timer.Start();
+			sendOrder.Show();
+			Application.Run();
+			timer.Stop();
+			sendOrder.cerrarProcesos();
+			return 0;
+		}
+
+		static void OnDoneTimerTick(object sender, EventArgs e)
+		{
+			foreach (string dir in ordersWaiting)
+				if (OrderWaiting(dir))
+					return;
+			Application.ExitThread();
+		}
+
+		static void OnPluginStart()
+		{
+			Console.WriteLine("OrderLabManagerPluginStart");
+		}
+
+		static void OnPluginProgress(int percent)
+		{
+			Console.WriteLine("OrderLabManagerPluginProgress " + percent);
+		}
+
+		static void OnPluginEnd(int status, string statusMessage)
+		{
+			Console.WriteLine("OrderLabManagerPluginEnd " + status + " " + statusMessage);
+		}
+
+		static void OnOrderProcessed(bool processed, string orderDir)
+		{
+			Console.WriteLine("OnOrderSended " + orderDir + " " + processed);
 		}
 
 		/// <summary>

@@ -1968,6 +1968,8 @@ namespace fenvavik.utils.SendOrder
 					// Si la extension es xml lo guardemos hasta el final.
 					if(Path.GetExtension(files[i])!=".xml")
 					{
+						int frame = 0;
+						while (order.FrameList[frame].ImageID != Path.GetFileName(files[i])) frame++;
 						try
 						{
 							pictureBox1.Image = imageProc.GenerateBitmapThumbnail(files[i],160);
@@ -1976,7 +1978,7 @@ namespace fenvavik.utils.SendOrder
 							//-- copiamos el fichero n veces.
 							if (order.JobList[0].WorkType == "PRINT")
 							{
-								for(int iCopy=0;iCopy < order.JobList[0].FramesJobList[i].PrintsRequested; iCopy ++)
+								for(int iCopy=0;iCopy < order.JobList[0].FramesJobList[frame].PrintsRequested; iCopy ++)
 								{
 									if (iCopy != 0)
 									{
@@ -1990,7 +1992,7 @@ namespace fenvavik.utils.SendOrder
 							}
 							else
 							{
-								if (order.FrameList[i].ImageName.ToUpper().IndexOf("COVER") != -1 && dtpConfig.AdvancedCover)
+								if (order.FrameList[frame].ImageName.ToUpper().IndexOf("COVER") != -1 && dtpConfig.AdvancedCover)
 								{
 									fenvavik.ProductModel.Products.Album album = oAlbumControl.findAlbumByProductCode(order.JobList[0].LocalProductCode);
 
@@ -2012,7 +2014,7 @@ namespace fenvavik.utils.SendOrder
 											}
 											else
 											{
-												imageProc.Combine(newImage,coverImage,new Point(newImage.Width - coverImage.Width/2, 0));
+												imageProc.Combine(newImage,coverImage,new Point((newImage.Width - coverImage.Width)/2, 0));
 											}
 											imageProc.SaveAsJpeg(newImage, Path.Combine(strFinalDir, Path.GetFileName(files[i])),2,24);
 										}

@@ -11,13 +11,14 @@ namespace fenvavik.OrderLabManager.Plugin
 
 	/// <summary>
 	/// A lab's module that processes the jobs of an order; the host loads it and hands it in.
-	/// ProcessOrder returns -1 and sets error when the job fails.
+	/// ProcessOrder processes the job with that number of the order, raising start, progress and
+	/// end; it returns -1 and sets error when the job fails.
 	/// </summary>
 	public abstract class OrderLabManagerPlugin
 	{
-		public event OnOrderLabManagerPluginStart OrderLabManagerPluginStart;
-		public event OnOrderLabManagerPluginProgress OrderLabManagerPluginProgress;
-		public event OnOrderLabManagerPluginEnd OrderLabManagerPluginEnd;
+		public abstract event OnOrderLabManagerPluginStart OrderLabManagerPluginStart;
+		public abstract event OnOrderLabManagerPluginProgress OrderLabManagerPluginProgress;
+		public abstract event OnOrderLabManagerPluginEnd OrderLabManagerPluginEnd;
 
 		public abstract int ProcessOrder(int jobNumber, ref string error, AccessDatabase bd, Order order, string lang, DTPConfigFile dtpConfig, ImageProcessing imageProc);
 	}

@@ -5,7 +5,7 @@ namespace fenvavik.utils.Database
 {
 	/// <summary>
 	/// The order and product database: a SQLite file (Access/Jet does not exist here) made from
-	/// Data/Database/fenvavik.sql. Each query opens the file, runs and closes it.
+	/// Data/Database/fenvavik.sql. Each query opens the file, reads its rows and closes it.
 	/// </summary>
 	public class AccessDatabase
 	{
@@ -24,20 +24,16 @@ namespace fenvavik.utils.Database
 		/// </summary>
 		public DataTable Select(string sql, params object[] values)
 		{
-			SqliteConnection connection = new SqliteConnection(connectionString);
-			try
+			using (SqliteConnection connection = new SqliteConnection(connectionString))
+			using (SqliteCommand command = new SqliteCommand(sql, connection))
 			{
-				connection.Open();
-				SqliteCommand command = new SqliteCommand(sql, connection);
 				foreach (object value in values)
 					command.Parameters.Add(new SqliteParameter(null, value));
+				connection.Open();
 				DataTable table = new DataTable();
-				new SqliteDataAdapter(command).Fill(table);
+				using (SqliteDataReader reader = command.ExecuteReader())
+					table.Load(reader);
 				return table;
-			}
-			finally
-			{
-				connection.Close();
 			}
 		}
 	}

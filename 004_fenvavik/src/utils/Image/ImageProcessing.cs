@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using Leadtools;
 
@@ -43,24 +44,68 @@ namespace fenvavik.utils.Image
 			}
 		}
 
+		/// <summary>
+		/// A new 24-bit picture of that size filled with one colour
+		/// </summary>
 		public RasterImage NewImage(int width, int height, Color color)
 		{
-			throw new NotImplementedException(); // issue 7
+			Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+			Graphics g = Graphics.FromImage(bitmap);
+			g.Clear(color);
+			g.Dispose();
+			return new RasterImage(bitmap);
 		}
 
+		/// <summary>
+		/// The picture of a file, read into memory (the file is not kept open)
+		/// </summary>
 		public RasterImage LoadImage(string file)
 		{
-			throw new NotImplementedException(); // issue 7
+			FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
+			try
+			{
+				System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
+				Bitmap bitmap = new Bitmap(image);
+				image.Dispose();
+				return new RasterImage(bitmap);
+			}
+			finally
+			{
+				fs.Close();
+			}
 		}
 
+		/// <summary>
+		/// Draws source onto destination at its own size, its top left corner at position
+		/// </summary>
 		public void Combine(RasterImage destination, RasterImage source, Point position)
 		{
-			throw new NotImplementedException(); // issue 7
+			Graphics g = Graphics.FromImage(destination.Image);
+			g.DrawImage(source.Image, new Rectangle(position.X, position.Y, source.Width, source.Height));
+			g.Dispose();
 		}
 
+		/// <summary>
+		/// Saves a picture as JPEG. qualityFactor is the imaging library's: 2 keeps the most
+		/// quality, 255 compresses the most. A JPEG holds 24 bits per pixel (bitsPerPixel 24).
+		/// </summary>
 		public void SaveAsJpeg(RasterImage image, string file, int qualityFactor, int bitsPerPixel)
 		{
-			throw new NotImplementedException(); // issue 7
+			ImageCodecInfo jpeg = null;
+			foreach (ImageCodecInfo codec in ImageCodecInfo.GetImageEncoders())
+				if (codec.FormatID == ImageFormat.Jpeg.Guid)
+					jpeg = codec;
+			EncoderParameters parameters = new EncoderParameters(1);
+			parameters.Param[0] = new EncoderParameter(Encoder.Quality, (long)(100 - (qualityFactor - 2) * 99 / 253));
+			FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write);
+			try
+			{
+				image.Image.Save(fs, jpeg, parameters);
+			}
+			finally
+			{
+				fs.Close();
+			}
 		}
 	}
 }
