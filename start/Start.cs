@@ -43,6 +43,8 @@ namespace fenvavik.Start
 					return PluginProcessing(args);
 				case "gather":
 					return Gather(args);
+				case "send-registered":
+					return SendRegistered(args);
 				default:
 					Console.Error.WriteLine("usage: Start.exe <verb> <arguments>; the README lists the verbs");
 					return 1;
@@ -93,6 +95,39 @@ namespace fenvavik.Start
 		{
 			if (!sendOrder.Visible)
 				Application.ExitThread();
+		}
+
+		/// <summary>
+		/// send-registered HOST PORT USER PASS SPOOL REGISTER CRYPTWORD dic|plus: the registered send
+		/// (with a Diccionario or a DiccionarioPlus) registers each order.xml of SPOOL with the order
+		/// web service stand-in keeping its register in REGISTER, and sends the images and iof.xml;
+		/// ends when every order waiting at the start has been reported, or when the window is closed.
+		/// </summary>
+		static int SendRegistered(string[] args)
+		{
+			foreach (string dir in Directory.GetDirectories(args[5]))
+				if (File.Exists(Path.Combine(dir, "order.xml")) && !File.Exists(Path.Combine(dir, "end.xml")))
+					ordersToReport++;
+			fenvavik.OrderWebServices.OrderWebServices ows = new fenvavik.OrderWebServices.OrderWebServices(args[6]);
+			if (args[8] == "dic")
+				sendOrder = new SendOrder(args[3], args[4], args[1], int.Parse(args[2]), args[5], ows, new Diccionario(SendOrderLanguageFile));
+			else
+				sendOrder = new SendOrder(args[3], args[4], args[1], int.Parse(args[2]), args[5], ows, new DiccionarioPlus(SendOrderLanguageFile));
+			sendOrder.InternalCryptWord = args[7];
+			sendOrder.OnOrderSendedFTP2 += new OrderSended(OnOrderSendedFTP2);
+			sendOrder.OnOrderSended += new OrderSended(OnOrderSended);
+			sendOrder.VisibleChanged += new EventHandler(OnSendOrderVisibleChanged);
+			sendOrder.Show();
+			Application.Run();
+			sendOrder.cerrarProcesos();
+			return 0;
+		}
+
+		static void OnOrderSendedFTP2(bool sent, string dealerOrderNumber)
+		{
+			Console.WriteLine("OnOrderSendedFTP2 " + dealerOrderNumber + " " + sent);
+			if (--ordersToReport == 0)
+				sendOrder.BeginInvoke(new MethodInvoker(Application.ExitThread));
 		}
 
 		/// <summary>

@@ -425,6 +425,8 @@ namespace fenvavik.utils.SendOrder
 			imageProc = new fenvavik.utils.Image.ImageProcessing(Application.StartupPath + @"\Data\Codecs");
 
 			this.Visible=false;
+			thSend = new Thread(new ThreadStart(MonitorizarDirectoriosConRegistro));
+			thSend.Start();
 		}
 		/// <summary>
 		/// Constructor for plugin processing mode.

@@ -23,16 +23,16 @@ namespace fenvavik.Tests
 	/// </summary>
 	public class SendOrderTests
 	{
-		static string Env(string name)
+		internal static string Env(string name)
 		{
 			string value = Environment.GetEnvironmentVariable(name);
 			Assert.True(value != null, name + " is not set: run the tests with tests/run.sh");
 			return value;
 		}
 
-		static readonly string Language = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data/Language/es.xml");
+		internal static readonly string Language = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data/Language/es.xml");
 
-		static string NewDir()
+		internal static string NewDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "so-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
@@ -42,7 +42,7 @@ namespace fenvavik.Tests
 		/// <summary>
 		/// An order folder: images and an iof.xml with its dealer order number and envelope name.
 		/// </summary>
-		static string OrderFolder(string parent, string name, string number, int images)
+		internal static string OrderFolder(string parent, string name, string number, int images)
 		{
 			string dir = Path.Combine(parent, name);
 			Directory.CreateDirectory(dir);
@@ -60,7 +60,7 @@ namespace fenvavik.Tests
 			return new SendOrder(Env("FTP_TEST_USER"), Env("FTP_TEST_PASS"), "127.0.0.1", port, spool, new Diccionario(Language));
 		}
 
-		static void WaitFor(IList list, int count)
+		internal static void WaitFor(IList list, int count)
 		{
 			for (int i = 0; i < 600 && list.Count < count; i++)
 				Thread.Sleep(100);
