@@ -45,6 +45,8 @@ namespace fenvavik.Start
 					return Gather(args);
 				case "send-registered":
 					return SendRegistered(args);
+				case "select-product-new":
+					return SelectProductNew(args);
 				default:
 					Console.Error.WriteLine("usage: Start.exe <verb> <arguments>; the README lists the verbs");
 					return 1;
@@ -368,6 +370,68 @@ namespace fenvavik.Start
 			using (StreamReader reader = new StreamReader(path))
 			{
 				return (iDeskSelectProductAppearance)new XmlSerializer(typeof(iDeskSelectProductAppearance)).Deserialize(reader);
+			}
+		}
+
+		static iDeskSelectProductControlerNew selectControlerNew;
+
+		/// <summary>
+		/// select-product-new imagesFolder catalog.xml products.db currencyFormat: the second
+		/// design's product selection (breadcrumb, icon grid, preview with the price from the
+		/// database). Next prints the chosen product, Previous prints Previous.
+		/// </summary>
+		static int SelectProductNew(string[] args)
+		{
+			if (args.Length < 5)
+			{
+				Console.Error.WriteLine("usage: Start.exe select-product-new <imagesFolder> <catalog.xml> <products.db> <currencyFormat>");
+				return 1;
+			}
+			Catalog catalog = (Catalog)new XmlSerializer(typeof(Catalog)).Deserialize(new StreamReader(args[2]));
+			iDeskCommonAppearance common = (iDeskCommonAppearance)LoadSettings(typeof(iDeskCommonAppearance));
+			iDeskSelectProductLocalizationNew locales = new iDeskSelectProductLocalizationNew();
+			locales.LocaleButtonRight1 = "Next";
+			locales.LocaleButtonRight2 = "Previous";
+			locales.LocaleDirectoryTree = "Products";
+			selectControlerNew = new iDeskSelectProductControlerNew(args[1], common, locales, (iDeskSelectProductAppearanceNew)LoadSettings(typeof(iDeskSelectProductAppearanceNew)), args[4], new iDeskMessageBoxControllerNew());
+			selectControlerNew.CommonAppearance = common;
+			selectControlerNew.Bd = new fenvavik.utils.Database.AccessDatabase(args[3]);
+			selectControlerNew.ClickButtonRight1 += new EventHandler(SelectNext);
+			selectControlerNew.ClickButtonRight2 += new EventHandler(SelectPrevious);
+			selectControlerNew.setColecciones(catalog.Folders, catalog.Albums, catalog.Compositions, catalog.Gifts);
+			selectControlerNew.removeAlbumNode();
+			selectControlerNew.removeCompositionNode();
+			selectControlerNew.removeGiftNode();
+			ShowInForm(selectControlerNew.Control, "Select product");
+			return 0;
+		}
+
+		static void SelectNext(object sender, EventArgs e)
+		{
+			Product product = selectControlerNew.Album;
+			if (product == null) product = selectControlerNew.Composition;
+			if (product == null) product = selectControlerNew.Gift;
+			if (product != null)
+			{
+				Console.WriteLine("Next {0} {1} {2} {3}", product.GetType().Name, product.IDProducto, product.CodigoProducto, product.Nombre);
+				selectControlerNew.Control.FindForm().Close();
+			}
+		}
+
+		static void SelectPrevious(object sender, EventArgs e)
+		{
+			Console.WriteLine("Previous");
+			selectControlerNew.Control.FindForm().Close();
+		}
+
+		/// <summary>
+		/// A settings file shipped next to the program, named after its class.
+		/// </summary>
+		static object LoadSettings(Type type)
+		{
+			using (StreamReader reader = new StreamReader(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, type.Name + ".xml")))
+			{
+				return new XmlSerializer(type).Deserialize(reader);
 			}
 		}
 

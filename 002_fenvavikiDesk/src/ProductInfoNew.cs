@@ -28,7 +28,7 @@ namespace fenvavik.iDesk
         {
             get
             {
-                return lblDescargaPendiente.Visible;
+                return !lblDescargaPendiente.Visible;
             }
             set
             {

@@ -416,7 +416,7 @@ namespace fenvavik.iDesk
         /// </summary>
         public void removeAlbumNode()
         {
-            if (mAlbumList == null || mAlbumList.Length > 0)
+            if (mAlbumList == null || mAlbumList.Length == 0)
             {
                 this.view.treeControl.tree.Nodes["MainAlbum"].Remove();
             }
@@ -831,7 +831,7 @@ namespace fenvavik.iDesk
         /// </summary>
         public void removeCompositionNode()
         {
-            if (mCompositionList == null || mCompositionList.Length > 0)
+            if (mCompositionList == null || mCompositionList.Length == 0)
             {
                 this.view.treeControl.tree.Nodes["MainComposition"].Remove();
             }
@@ -858,7 +858,7 @@ namespace fenvavik.iDesk
         /// </summary>
         public void removeGiftNode()
         {
-            if (mGiftList == null || mGiftList.Length > 0)
+            if (mGiftList == null || mGiftList.Length == 0)
             {
                 this.view.treeControl.tree.Nodes["MainGift"].Remove();
             }

@@ -1,5 +1,5 @@
 using System;
-
+using System.Data;
 using fenvavik.ProductModel;
 using fenvavik.utils.Database;
 
@@ -18,11 +18,18 @@ namespace fenvavik.PRBDManager.Prizes
 		}
 
 		/// <summary>
-		/// The prices of the product with the given code.
+		/// The prices of the product with the given code, lowest first (empty when it has none).
 		/// </summary>
 		public Price[] findPrizesByProductCode(string productCode)
 		{
-			throw new NotImplementedException(); // issue 9
+			DataTable prices = bd.Select("SELECT PriceValue FROM Prices WHERE CodigoProducto = ? ORDER BY PriceValue", productCode);
+			Price[] list = new Price[prices.Rows.Count];
+			for (int i = 0; i < list.Length; i++)
+			{
+				list[i] = new Price();
+				list[i].PriceValue = Convert.ToDouble(prices.Rows[i]["PriceValue"]);
+			}
+			return list;
 		}
 	}
 }
