@@ -57,6 +57,25 @@ namespace Infragistics.Win.Misc
 			TextAlign = appearance.GetTextAlign(TextAlign);
 			Font = appearance.GetFont(Font);
 		}
+
+		/// <summary>
+		/// Draws the text clipped to the label, aligned as TextAlign says: Mono's Label leaves out
+		/// a line that is a little taller than the label (a 16-pixel label with a 16-pixel font
+		/// shows nothing).
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			int align = (int)TextAlign;
+			using (StringFormat format = new StringFormat())
+			using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+			{
+				format.Alignment = (align & 0x111) != 0 ? StringAlignment.Near : (align & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Far;
+				format.LineAlignment = align < 0x10 ? StringAlignment.Near : align < 0x100 ? StringAlignment.Center : StringAlignment.Far;
+				Rectangle rc = ClientRectangle;
+				rc = new Rectangle(rc.X + base.Padding.Left, rc.Y + base.Padding.Top, rc.Width - base.Padding.Horizontal, rc.Height - base.Padding.Vertical);
+				e.Graphics.DrawString(Text, Font, brush, rc, format);
+			}
+		}
 	}
 
 	/// <summary>
