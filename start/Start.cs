@@ -47,6 +47,8 @@ namespace fenvavik.Start
 					return SendRegistered(args);
 				case "select-product-new":
 					return SelectProductNew(args);
+				case "print-product":
+					return PrintProduct(args);
 				default:
 					Console.Error.WriteLine("usage: Start.exe <verb> <arguments>; the README lists the verbs");
 					return 1;
@@ -542,6 +544,41 @@ namespace fenvavik.Start
 		{
 			Console.WriteLine("Continue");
 			((Control)sender).FindForm().Close();
+		}
+
+		static iDeskPrintProductControllerNew printController;
+
+		/// <summary>
+		/// print-product imagesFolder prints.xml: the print screen over the prints of the file (a
+		/// Print list as XML). Next prints the chosen print, Cancel prints Cancel.
+		/// </summary>
+		static int PrintProduct(string[] args)
+		{
+			if (args.Length < 3)
+			{
+				Console.Error.WriteLine("usage: Start.exe print-product <imagesFolder> <prints.xml>");
+				return 1;
+			}
+			Print[] prints;
+			using (StreamReader reader = new StreamReader(args[2]))
+				prints = (Print[])new XmlSerializer(typeof(Print[])).Deserialize(reader);
+			Hashtable table = new Hashtable();
+			for (int i = 0; i < prints.Length; i++)
+				table.Add(i, prints[i]);
+			printController = new iDeskPrintProductControllerNew(args[1], new iDeskPrintProductLocalization(), (iDeskPrintProductAppearanceNew)LoadSettings(typeof(iDeskPrintProductAppearanceNew)));
+			printController.ButtonRight1 += new EventHandler(PrintNext);
+			printController.ButtonRight2 += new EventHandler(SelectCancel);
+			printController.Prints = table;
+			printController.Show();
+			ShowInForm(printController.Control, "Print product");
+			return 0;
+		}
+
+		static void PrintNext(object sender, EventArgs e)
+		{
+			Print print = printController.SelectedProduct;
+			Console.WriteLine("Next {0} {1} {2} {3}", print.Descripcion, (fenvavik.PRBDManager.PaperSurfaces.enumPaperSurfaces)print.IdPapel, print.Border, print.Ajuste);
+			printController.Control.FindForm().Close();
 		}
 	}
 }

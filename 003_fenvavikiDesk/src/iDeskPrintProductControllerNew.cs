@@ -57,7 +57,7 @@ namespace fenvavik.iDesk
 			((Control)view.lbPrintType).MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
 			((Control)view.pnlPrintTypeBorder).MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
 
-			((Control)view.lbPrintMargin).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
+			((Control)view.pnlPrintMargin).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
 			((Control)view.lbPrintMargin).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
 			((Control)view.pnlPrintMarginBorder).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
 
@@ -105,7 +105,7 @@ namespace fenvavik.iDesk
 				view.ButtonRight1.HotTrackAppearanceImagePath = appearance.AppBtnStyle1Image_NextRight_ro;
 				view.ButtonRight1.ImageSize = new Size( 40, 24 );
 
-				view.ButtonRight2.LoadStyle( imagesBasePath, IDeskButtonStyleNew.Right2, TryLoadBitmap( appearance.AppBtnStyle1Image_NextRight ) ); ;
+				view.ButtonRight2.LoadStyle( imagesBasePath, IDeskButtonStyleNew.Right2, TryLoadBitmap( appearance.AppBtnStyle1Image_PreviousLeft ) ); ;
 				view.ButtonRight2.Appearance.FontData.Reset();
 				view.ButtonRight2.FontText = appearance.AppBtnStyle1Font.getFont();
 				view.ButtonRight2.AppearanceForeColor = appearance.AppBtnStyle1TextColor.getColor();

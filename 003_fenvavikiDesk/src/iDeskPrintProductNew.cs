@@ -317,8 +317,8 @@ namespace fenvavik.iDesk
 				if (ppn != null)
 				{
 					ppn.AddToProductList(print);
-					ppn.HasWithMargin = print.Border > 0;
-					ppn.HasWithoutMargin = print.Border == 0;
+					ppn.HasWithMargin = ppn.HasWithMargin || print.Border > 0;
+					ppn.HasWithoutMargin = ppn.HasWithoutMargin || print.Border == 0;
 				}
 			}
 			
@@ -501,6 +501,7 @@ namespace fenvavik.iDesk
         public iDeskPrintProductNew(iDeskPrintProductLocalization locale)
 		{
 			InitializeComponent();
+			localization = locale;
 		}
 
 		/// <summary> 
@@ -654,6 +655,7 @@ namespace fenvavik.iDesk
             this.BottomPanel.Controls.Add(this.pnlHorizontalLineBottom);
             this.BottomPanel.Controls.Add(this.ButtonRight2);
             this.BottomPanel.Controls.Add(this.ButtonRight1);
+            this.BottomPanel.Controls.Add(this.lbUserInfo);
             this.BottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.BottomPanel.Location = new System.Drawing.Point(0, 686);
             this.BottomPanel.Name = "BottomPanel";
@@ -734,8 +736,9 @@ namespace fenvavik.iDesk
             // 
             // lbUserInfo
             // 
-            this.lbUserInfo.Location = new System.Drawing.Point(0, 0);
+            this.lbUserInfo.Location = new System.Drawing.Point(208, 12);
             this.lbUserInfo.Name = "lbUserInfo";
+            this.lbUserInfo.Size = new System.Drawing.Size(608, 28);
             this.lbUserInfo.TabIndex = 0;
             // 
             // TopPanel
