@@ -18,20 +18,28 @@ namespace fenvavik.iDesk
 		/// <param name="tipoProducto">ALBUM, COMPOSITION or GIFT</param>
 		internal void setProduct(Product[] products, enumFolderStruct tipoProducto)
 		{
+			AddProductNodes(view.treeControl.tree, products, tipoProducto, AlbumImage, CompositionImage, GiftImage, productPattern, carpetaPattern);
+		}
+
+		/// <summary>
+		/// The work of setProduct, shared by both designs' controllers (their trees are keyed alike)
+		/// </summary>
+		internal static void AddProductNodes(UltraTree tree, Product[] products, enumFolderStruct tipoProducto, Bitmap albumImage, Bitmap compositionImage, Bitmap giftImage, string productPattern, string carpetaPattern)
+		{
 			string strCarpeta = "Composition";
-			Bitmap oBitmap = this.CompositionImage;
+			Bitmap oBitmap = compositionImage;
 			if (tipoProducto == enumFolderStruct.ALBUM)
 			{
 				strCarpeta = "Album";
-				oBitmap = this.AlbumImage;
+				oBitmap = albumImage;
 			}
 			else if (tipoProducto == enumFolderStruct.GIFT)
 			{
 				strCarpeta = "Gift";
-				oBitmap = this.GiftImage;
+				oBitmap = giftImage;
 			}
 
-			UltraTreeNode utRoot = findParent("Main" + strCarpeta);
+			UltraTreeNode utRoot = tree.GetNodeByKey("Main" + strCarpeta);
 			if (utRoot == null || products == null)
 			{
 				return;
@@ -41,7 +49,7 @@ namespace fenvavik.iDesk
 				UltraTreeNode utParent = utRoot;
 				if (product.IdCarpeta != (int)tipoProducto)
 				{
-					utParent = findParent(string.Format(carpetaPattern, strCarpeta, product.IdCarpeta));
+					utParent = tree.GetNodeByKey(string.Format(carpetaPattern, strCarpeta, product.IdCarpeta));
 				}
 				if (utParent != null)
 				{

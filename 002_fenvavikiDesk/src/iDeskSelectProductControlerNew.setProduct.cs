@@ -1,9 +1,5 @@
-using System.Drawing;
-
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
-
-using Infragistics.Win.UltraWinTree;
 
 namespace fenvavik.iDesk
 {
@@ -18,41 +14,7 @@ namespace fenvavik.iDesk
 		/// <param name="tipoProducto">ALBUMS, COMPOSITION or GIFTS</param>
 		internal void setProduct(Product[] products, enumFolderStruct tipoProducto)
 		{
-			string strCarpeta = "Composition";
-			Bitmap oBitmap = this.CompositionImage;
-			if (tipoProducto == enumFolderStruct.ALBUMS)
-			{
-				strCarpeta = "Album";
-				oBitmap = this.AlbumImage;
-			}
-			else if (tipoProducto == enumFolderStruct.GIFTS)
-			{
-				strCarpeta = "Gift";
-				oBitmap = this.GiftImage;
-			}
-
-			UltraTreeNode utRoot = findParent("Main" + strCarpeta);
-			if (utRoot == null || products == null)
-			{
-				return;
-			}
-			foreach (Product product in products)
-			{
-				UltraTreeNode utParent = utRoot;
-				if (product.IdCarpeta != (int)tipoProducto)
-				{
-					utParent = findParent(string.Format(carpetaPattern, strCarpeta, product.IdCarpeta));
-				}
-				if (utParent != null)
-				{
-					utParent = utParent.Nodes.Add(string.Format(productPattern, strCarpeta, product.IDProducto), product.Nombre);
-					utParent.Tag = product;
-					utParent.Override.NodeAppearance.Image = oBitmap;
-					utParent.Override.SelectedNodeAppearance.Image = oBitmap;
-					utParent.Override.ExpandedNodeAppearance.Image = oBitmap;
-					utParent.Override.HotTrackingNodeAppearance.Image = oBitmap;
-				}
-			}
+			iDeskSelectProductControler.AddProductNodes(view.treeControl.tree, products, tipoProducto, AlbumImage, CompositionImage, GiftImage, productPattern, carpetaPattern);
 		}
 	}
 }
