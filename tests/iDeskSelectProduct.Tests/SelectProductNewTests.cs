@@ -24,9 +24,9 @@ namespace fenvavik.iDesk.Tests
 		iDeskSelectProductControlerNew controler;
 		iDeskSelectProductLocalizationNew locales = new iDeskSelectProductLocalizationNew();
 		Form form = new Form();
-		Album album = Product<Album>(1, 10, "ALB-1");
-		Album wedding = Product<Album>(2, 11, "ALB-2");
-		Gift gift = Product<Gift>(3, 12, "GFT-3");
+		Album album = SelectProductTests.Product<Album>(1, 10, "ALB-1");
+		Album wedding = SelectProductTests.Product<Album>(2, 11, "ALB-2");
+		Gift gift = SelectProductTests.Product<Gift>(3, 12, "GFT-3");
 
 		static object Load(Type type)
 		{
@@ -69,31 +69,9 @@ namespace fenvavik.iDesk.Tests
 			Directory.Delete(dir, true);
 		}
 
-		static FolderStruct Folder(int id, int parent)
-		{
-			FolderStruct folder = new FolderStruct();
-			folder.IdFolder = id;
-			folder.IdParentFolder = parent;
-			folder.FolderName = "folder" + id;
-			folder.FolderIcon = "";
-			return folder;
-		}
-
-		static T Product<T>(int id, int folder, string code) where T : Product, new()
-		{
-			T product = new T();
-			product.IDProducto = id;
-			product.IdCarpeta = folder;
-			product.CodigoProducto = code;
-			product.Nombre = "name" + id;
-			product.DescripcionDetallada = "text" + id;
-			product.PathMiniatura = "thumb.png";
-			return product;
-		}
-
 		void LoadCatalog()
 		{
-			controler.setColecciones(new FolderStruct[] { Folder(4, 0), Folder(10, 4), Folder(11, 10), Folder(12, 4) },
+			controler.setColecciones(new FolderStruct[] { SelectProductTests.Folder(4, 0), SelectProductTests.Folder(10, 4), SelectProductTests.Folder(11, 10), SelectProductTests.Folder(12, 4) },
 				new Album[] { album, wedding }, new Composition[0], new Gift[] { gift });
 		}
 
@@ -179,7 +157,7 @@ namespace fenvavik.iDesk.Tests
 		[Fact]
 		public void ListsKeyTheirProductsForEnumWorkTypesAndOnlyEmptyRootsAreRemoved()
 		{
-			controler.setAlbumList(new FolderStruct[] { Folder(20, (int)enumFolderStruct.ALBUMS) }, new Album[] { Product<Album>(5, 20, "A5"), Product<Album>(6, 1, "A6") });
+			controler.setAlbumList(new FolderStruct[] { SelectProductTests.Folder(20, (int)enumFolderStruct.ALBUMS) }, new Album[] { SelectProductTests.Product<Album>(5, 20, "A5"), SelectProductTests.Product<Album>(6, 1, "A6") });
 			controler.setGiftList(new Gift[0]);
 			Assert.Equal("CARPETA_Album_20", controler.View.treeControl.tree.GetNodeByKey("PRODUCTO_Album_5").Parent.Key);
 			Assert.Equal("MainAlbum", controler.View.treeControl.tree.GetNodeByKey("PRODUCTO_Album_6").Parent.Key);

@@ -52,29 +52,31 @@ namespace fenvavik.iDesk.Tests
 			Directory.Delete(images, true);
 		}
 
-		static FolderStruct Folder(int id, int parent)
+		internal static FolderStruct Folder(int id, int parent)
 		{
 			FolderStruct folder = new FolderStruct();
 			folder.IdFolder = id;
 			folder.IdParentFolder = parent;
 			folder.FolderName = "folder" + id;
+			folder.FolderIcon = "";
 			return folder;
 		}
 
-		static T Product<T>(int id, int folder) where T : Product, new()
+		internal static T Product<T>(int id, int folder, string code) where T : Product, new()
 		{
 			T product = new T();
 			product.IDProducto = id;
 			product.IdCarpeta = folder;
+			product.CodigoProducto = code;
 			product.Nombre = "name" + id;
 			product.DescripcionDetallada = "text" + id;
 			product.PathMiniatura = "thumb.png";
 			return product;
 		}
 
-		Album album = Product<Album>(1, 11);
-		Composition composition = Product<Composition>(2, 10);
-		Gift gift = Product<Gift>(3, 12);
+		Album album = Product<Album>(1, 11, "C1");
+		Composition composition = Product<Composition>(2, 10, "C2");
+		Gift gift = Product<Gift>(3, 12, "C3");
 
 		void LoadCatalog()
 		{
@@ -149,13 +151,13 @@ namespace fenvavik.iDesk.Tests
 		[Fact]
 		public void ListsRebuildTheirRootAndOnlyEmptyRootsAreRemoved()
 		{
-			controler.setAlbumList(new FolderStruct[] { Folder(20, (int)enumFolderStruct.ALBUM) }, new Album[] { Product<Album>(5, 20) });
+			controler.setAlbumList(new FolderStruct[] { Folder(20, (int)enumFolderStruct.ALBUM) }, new Album[] { Product<Album>(5, 20, "C5") });
 			Assert.Equal("MainAlbum", ParentKey("CARPETA_Album_20"));
 			Assert.Equal("CARPETA_Album_20", ParentKey("PRODUCTO_Album_5"));
-			controler.setAlbumList(null, new Album[] { Product<Album>(6, (int)enumFolderStruct.ALBUM) });
+			controler.setAlbumList(null, new Album[] { Product<Album>(6, (int)enumFolderStruct.ALBUM, "C6") });
 			Assert.Null(tree.GetNodeByKey("PRODUCTO_Album_5"));
 			Assert.Equal("MainAlbum", ParentKey("PRODUCTO_Album_6"));
-			controler.setCompositionList(new Composition[] { Product<Composition>(7, (int)enumFolderStruct.COMPOSITION) });
+			controler.setCompositionList(new Composition[] { Product<Composition>(7, (int)enumFolderStruct.COMPOSITION, "C7") });
 			Assert.Equal("MainComposition", ParentKey("PRODUCTO_Composition_7"));
 			controler.setGiftList(new Gift[0]);
 
@@ -170,8 +172,8 @@ namespace fenvavik.iDesk.Tests
 		[Fact]
 		public void EnumWorkTypesSelectsTheFirstProductOfThatList()
 		{
-			Gift first = Product<Gift>(8, (int)enumFolderStruct.GIFT);
-			controler.setGiftList(new Gift[] { first, Product<Gift>(9, (int)enumFolderStruct.GIFT) });
+			Gift first = Product<Gift>(8, (int)enumFolderStruct.GIFT, "C8");
+			controler.setGiftList(new Gift[] { first, Product<Gift>(9, (int)enumFolderStruct.GIFT, "C9") });
 			controler.EnumWorkTypes = enumWorkTypes.Gift;
 			Assert.True(tree.GetNodeByKey("PRODUCTO_Gift_8").Selected);
 			Assert.Same(first, controler.Gift);
