@@ -35,11 +35,6 @@ namespace Infragistics.Win.UltraWinDataSource
 			this.owner = owner;
 		}
 
-		public int Count
-		{
-			get{return columns.Count;}
-		}
-
 		public UltraDataColumn this[int index]
 		{
 			get{return (UltraDataColumn)columns[index];}
@@ -86,11 +81,6 @@ namespace Infragistics.Win.UltraWinDataSource
 		internal UltraDataRowsCollection(UltraDataSource owner)
 		{
 			this.owner = owner;
-		}
-
-		public int Count
-		{
-			get{return rows.Count;}
 		}
 
 		public void Add(object[] values)

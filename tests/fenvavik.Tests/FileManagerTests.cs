@@ -256,7 +256,7 @@ namespace fenvavik.Tests
 		}
 
 		[Fact]
-		public void CancelDuringCopyStopsIt()
+		public void CancellingStopsCopyMoveAndDelete()
 		{
 			string src = NewTree(), dst = NewDir();
 			FileManager fm = new FileManager();
@@ -267,6 +267,31 @@ namespace fenvavik.Tests
 			Assert.True(fm.IsCancelled());
 			Assert.True(cancels > 0);
 			Assert.Single(Directory.GetFileSystemEntries(dst));
+
+			// a cancelled cut-and-paste move leaves the files it did not move in the source
+			src = NewTree();
+			dst = NewDir();
+			fm.MoveLog += delegate(string o, string d) { fm.CancelProcess(); };
+			fm.MoveCutAndPaste(src, dst);
+			Assert.Single(Directory.GetFiles(Path.Combine(dst, Path.GetFileName(src)), "*", SearchOption.AllDirectories));
+			Assert.Equal(4, Directory.GetFiles(src, "*", SearchOption.AllDirectories).Length);
+
+			// a recursive delete cancelled in sub keeps what it did not reach
+			string t = NewTree();
+			fm.DeleteLog += delegate(string o) { if (Path.GetFileName(o) == "c.jpg") fm.CancelProcess(); };
+			fm.DeleteContents(t, true);
+			Assert.Equal("sub/only/inner/d.jpg sub/only/inner/note.txt", Files(t));
+		}
+
+		[Fact]
+		public void FilteredCutAndPasteKeepsAZeroByteFileTheFilterLeftOut()
+		{
+			string src = NewDir(), dst = NewDir();
+			File.WriteAllText(Path.Combine(src, "keep.txt"), "0123456789");
+			File.WriteAllText(Path.Combine(src, "zero.dat"), "");
+			new FileManager().MoveCutAndPaste(src, dst, new ExtensionFilter(new string[] { "txt" }));
+			Assert.Equal("keep.txt", Files(Path.Combine(dst, Path.GetFileName(src))));
+			Assert.Equal("zero.dat", Files(src));
 		}
 	}
 }

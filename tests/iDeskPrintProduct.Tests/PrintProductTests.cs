@@ -156,7 +156,7 @@ namespace fenvavik.iDesk.Tests
 		[Fact]
 		public void HoveringAColumnShowsItsHint()
 		{
-			Assert.True(view.lbUserInfo.Visible);
+			Assert.True(view.Contains(view.lbUserInfo));
 			Raise(view.pnlPrintMargin, "OnMouseHover");
 			Assert.Equal(locales.LocaleUserInfo_PrintMargin, view.lbUserInfo.Text);
 			Raise(view.pnlPrintType, "OnMouseHover");

@@ -1659,7 +1659,8 @@ namespace fenvavik.utils.FileManagement
                 totalFiles = NumberOfFiles(SrcPath, true, true);
                 cancel = false;
                 MoveStructure(SrcPath, DestPath2, true);
-                Directory.Delete(SrcPath, true); //Borramos el directorio origen y todo lo que contenía
+                if (!IsCancelled())
+                    Directory.Delete(SrcPath, true); //Borramos el directorio origen y todo lo que contenía
                 //Fire end event
                 OnMoveEnd(SrcPath, DestPath);
             }
@@ -1704,7 +1705,7 @@ namespace fenvavik.utils.FileManagement
                 totalFiles = NumberOfFiles(SrcPath, true, filter, true);
                 cancel = false;
                 MoveStructureWithFilter(SrcPath, DestPath2, true, filter);
-                if (DirectorySize(SrcPath, true) == 0)
+                if (NumberOfFiles(SrcPath, true, false) == 0)
                     Directory.Delete(SrcPath, true); //Borramos el directorio origen y todo lo que contenía
                 //Fire end event
                 OnMoveEnd(SrcPath, DestPath);
@@ -1833,7 +1834,8 @@ namespace fenvavik.utils.FileManagement
                         break;
                     }
                     DeleteNoStructure(s, Recurse);
-                    Directory.Delete(s, true);
+                    if (!IsCancelled())
+                        Directory.Delete(s, true);
                 }
             }
         }
@@ -1953,7 +1955,7 @@ namespace fenvavik.utils.FileManagement
                 CheckDirectory(SrcPath);
                 OnDeleteStart(SrcPath);
                 this.actualFile = 0;
-                this.totalFiles = NumberOfFiles(SrcPath, Recurse, true);
+                this.totalFiles = NumberOfFiles(SrcPath, Recurse, filter, true);
                 cancel = false;
                 DeleteNoStructureWithFilter(SrcPath, Recurse, filter);
                 OnDeleteEnd(SrcPath);
