@@ -119,13 +119,13 @@ namespace fenvavik.iDesk
 				view.lbUserInfo.Font = appearance.AppTextStyle1Font.getFont();
 				view.lbUserInfo.ForeColor = appearance.AppTextStyle1Color.getColor();
 
-				view.lbProducts.Font = appearance.AppTextStyle1Font.getFont();
+				view.lbProducts.Font = appearance.AppSectionTitleFont.getFont();
 				view.lbProducts.ForeColor = appearance.AppTextStyle1Color.getColor();
 
-				view.lbPrintMargin.Font = appearance.AppTextStyle1Font.getFont();
+				view.lbPrintMargin.Font = appearance.AppSectionTitleFont.getFont();
 				view.lbPrintMargin.ForeColor = appearance.AppTextStyle1Color.getColor();
 
-				view.lbPrintType.Font = appearance.AppTextStyle1Font.getFont();
+				view.lbPrintType.Font = appearance.AppSectionTitleFont.getFont();
 				view.lbPrintType.ForeColor = appearance.AppTextStyle1Color.getColor();
 
 				view.PrintProductImage = appearance.PrintProductImage;
