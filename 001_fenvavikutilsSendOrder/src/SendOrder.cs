@@ -1250,7 +1250,7 @@ namespace fenvavik.utils.SendOrder
 						}
 						catch(Exception ex)
 						{
-							ex.ToString();
+							oMessageBoxControl.ShowMessage(null,ex.Message, fenvavik.iDesk.MessageType.Question,locale.localeAceptar,locale.localeCancelar);
 						}
 					}
 				}
@@ -1756,7 +1756,7 @@ namespace fenvavik.utils.SendOrder
 				tmp.Dealer.DeliveryMethodList = new fenvavik.OrderModel.DeliveryMethod[0];
 				tmp.Dealer.DealerTermsOfUse = "";
 				tmp.Dealer.Laboratory = new fenvavik.OrderModel.Laboratory();
-				if(!ows.updateOrder(myOrderToSend))
+				if(!ows.updateOrder(tmp))
 					return false;
 			}
 			catch(Exception ex)
@@ -1907,6 +1907,7 @@ namespace fenvavik.utils.SendOrder
 				if(strDestDir=="" || strDestDir==null)
 				{
 					txtStatus2.Text=locale.LocaleSendOrderError1;
+					this.ProcessingOrders = false;
 					return;
 				}
 				//--------------------
@@ -2020,9 +2021,13 @@ namespace fenvavik.utils.SendOrder
 											}
 											imageProc.SaveAsJpeg(newImage, Path.Combine(strFinalDir, Path.GetFileName(files[i])),2,24);
 										}
+										else
+											File.Copy(files[i],Path.Combine(strFinalDir, Path.GetFileName(files[i])),true);
 										newImage.Dispose();
 										coverImage.Dispose();
 									}
+									else
+										File.Copy(files[i],Path.Combine(strFinalDir, Path.GetFileName(files[i])),true);
 								}
 								else
 								{
@@ -2048,6 +2053,7 @@ namespace fenvavik.utils.SendOrder
 			}
 			catch(Exception ex)
 			{
+				ProcessingOrders = false;
 				txtStatus2.Text=ex.Message;
 			}
 		}
@@ -2322,6 +2328,7 @@ namespace fenvavik.utils.SendOrder
 			}
 			catch(Exception ex)
 			{
+				this.ProcessingOrders = false;
 				txtStatus.Text=ex.Message;
 				if(OnOrderSended!=null)
 					OnOrderSended(false,strDir);

@@ -248,6 +248,22 @@ namespace fenvavik.Tests
 			}
 		}
 
+		[Theory]
+		[InlineData(8, 254)]
+		[InlineData(10, 100)]
+		public void GatherCopiesAnAdvancedCoverAsItIsWhenTheCanvasIsNotLarger(int width, int dpi)
+		{
+			string spool = NewDir(), dest = NewDir();
+			string dir = Path.Combine(spool, "order");
+			Directory.CreateDirectory(dir);
+			new Bitmap(40, 20).Save(Path.Combine(dir, "cover.png"), ImageFormat.Png);
+			DTPConfigFile dtp = new DTPConfigFile();
+			dtp.AdvancedCover = true;
+			// An album cover no wider than the 8 x 4 mm print, or a 39 x 19 canvas under the 40 x 20 cover
+			Gather(spool, dest, NewOrder("ALBUM", null, "ALB", "cover.png", "1"), NewDatabase(new object[] { "Albums", "ALB", width, 5, dpi }), dtp);
+			Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "cover.png")), File.ReadAllBytes(Path.Combine(dest, "order/(2x)Prints 10x15/cover.png")));
+		}
+
 		static bool Red(Bitmap b, int x, int y)
 		{
 			Color c = b.GetPixel(x, y);
