@@ -1,7 +1,7 @@
 /*
  * Runs an external printing program in a hidden window, then polls every 500 ms, for at most 10
- * seconds, while any process named ImprimirGDI still exists. If one is still running when time
- * runs out, the first such process is killed. Any error from the kill is swallowed.
+ * seconds, while that process still runs. If it is still running when time runs out, it is
+ * killed. Any error from the kill is swallowed.
  */
 using System;
 using System.Diagnostics;
@@ -21,20 +21,19 @@ namespace fenvavik.utils.SendOrder
             Process imp = Process.Start(startInfo);
             // 10000 ms in 500 ms steps allows at most 20 checks before the timeout.
             int time = 10000;
-            while (Process.GetProcessesByName("ImprimirGDI").Length > 0 && time>0)
+            while (!imp.HasExited && time>0)
             {
                 time -= 500;
                 Thread.Sleep(500);
             }
             try
             {
-                // The wait matches on process name, so it may stop a ImprimirGDI process other
-                // than the one started above.
-                if (time <= 0 & Process.GetProcessesByName("ImprimirGDI").Length>0)
-                    Process.GetProcessesByName("ImprimirGDI")[0].Kill();
+                if (time <= 0 & !imp.HasExited)
+                    imp.Kill();
             }
             catch(Exception)
             {}
+            imp.Close();
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Prints a PDF by running gsprint from a fixed install path in a hidden window, passing the
- * caller's arguments unchanged. It then polls every 500 ms, for up to 10 seconds, while any
- * process named gsprint exists, and kills the first one still running when time runs out.
+ * caller's arguments unchanged. It then polls every 500 ms, for up to 10 seconds, while that
+ * gsprint process runs, and kills it if it is still running when time runs out.
  */
 using System;
 using System.Diagnostics;
@@ -27,8 +27,8 @@ namespace fenvavik.utils.SendOrder
             Process imp = Process.Start(startInfo);
             int time = 10000;
             // Twenty checks at 500 ms give a wait of at most 10 seconds, and the loop ends early
-            // once no gsprint process remains.
-            while (Process.GetProcessesByName("gsprint").Length > 0 && time>0)
+            // once the gsprint process has exited.
+            while (!imp.HasExited && time>0)
             {
                 time -= 500;
                 Thread.Sleep(500);
@@ -36,12 +36,13 @@ namespace fenvavik.utils.SendOrder
             try
             {
                 // Both conditions are evaluated because of the single ampersand; any exception
-                // from the lookup or the kill is swallowed.
-                if (time <= 0 & Process.GetProcessesByName("gsprint").Length>0)
-                    Process.GetProcessesByName("gsprint")[0].Kill();
+                // from the check or the kill is swallowed.
+                if (time <= 0 & !imp.HasExited)
+                    imp.Kill();
             }
             catch(Exception)
             {}
+            imp.Close();
         }
     }
 }
