@@ -86,7 +86,7 @@ namespace fenvavik.Tests
 
 			Exception ex = Thrown();
 			// Without symbols (mono --debug) the line is -1 and the file is the module
-			string where = ExceptionParser.ExeName(ex) + "," + ExceptionParser.FileLineNumber(ex);
+			string where = ExceptionParser.FileLineNumber(ex) + "," + ExceptionParser.FileColumnNumber(ex) + "]\t" + ExceptionParser.ExeName(ex);
 			Tracer tracer = new Tracer(dir, "Log", "ex.log", 100000, 2, TraceLevel.Error, TraceFormat.Text, false);
 			Assert.True(tracer.WriteException("app", ex, TraceLevel.Exception, TraceType.Exception));
 			Assert.False(tracer.WriteException("skipped", ex, TraceLevel.Detail, TraceType.Exception));
@@ -101,8 +101,8 @@ namespace fenvavik.Tests
 			tracer.WriteException("app", ex, TraceLevel.Exception, TraceType.Exception);
 			tracer.Close();
 			text = File.ReadAllText(Path.Combine(dir, "Log/exx.log"), Encoding.Unicode);
-			Assert.Contains("\tapp\tboom[" + where + "]\t", text);
-			Assert.Contains("\tThrown\tfenvavik.Tests.TraceTests\tException\tException\t", text);
+			// the line and column go in brackets after the message, then the file in its own column
+			Assert.Contains("\tapp\tboom[" + where + "\tThrown\tfenvavik.Tests.TraceTests\tException\tException\t", text);
 		}
 
 		[Fact]

@@ -338,8 +338,8 @@ Nivel: {9} Tipo: {10}
 			string result = 
 				string.Format(
 				template,time.ToString("dd/MM/yyyy"),time.ToString("HH:mm:ss:ff"),
-				appmessage,ExceptionParser.Message(ex),currentFileName,currentFileLineNumber,
-				currentFileColumnNumber,
+				appmessage,ExceptionParser.Message(ex),currentFileLineNumber,
+				currentFileColumnNumber,currentFileName,
 				currentFunctionName, currentClassName, currentTraceLevel.ToString(), currentTraceType.ToString(),
 				ExceptionParser.StackTrace(ex));
 			return result;
