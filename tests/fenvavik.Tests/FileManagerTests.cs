@@ -82,6 +82,28 @@ namespace fenvavik.Tests
 		}
 
 		[Fact]
+		public void FilenameAndFileAndExtensionFilters()
+		{
+			string src = NewTree(), d1 = NewDir(), d2 = NewDir();
+			FileManager fm = new FileManager();
+			fm.CopyDump(src, d1, true, new FilenameFilter(new string[] { "a.jpg", "D.JPG" }));
+			Assert.Equal("a.jpg d.jpg", Files(d1));
+			fm.CopyDump(src, d2, true, new FileAndExtensionFilter(new string[] { "jpg" }, new string[] { "b.jpg", "note.txt" }));
+			Assert.Equal("b.jpg", Files(d2));
+
+			string a = Path.Combine(src, "a.jpg");
+			FilenameFilter names = new FilenameFilter();
+			names.AddFile("A.jpg");
+			names.RemoveFile("a.JPG");
+			Assert.False(names.Check(a));
+			FileAndExtensionFilter exts = new FileAndExtensionFilter(new string[] { "JPG" }, new string[0], FilterPolicy.Permit, FilterPolicy.Avoid);
+			Assert.True(exts.Check(a));
+			exts.AddExtension("jpeg");
+			exts.AddExtension("ai");
+			Assert.False(exts.Check(Path.Combine(src, "sub/only/inner/note.txt")));
+		}
+
+		[Fact]
 		public void CopyTreeAndCopyAndPasteWithAndWithoutFilter()
 		{
 			string src = NewTree(), dst = NewDir(), dst2 = NewDir(), dst3 = NewDir(), dst4 = NewDir();
@@ -124,6 +146,11 @@ namespace fenvavik.Tests
 			Assert.Equal("a.jpg c.jpg", Files(d4));
 			FileManager.copyDirectory(src, Path.Combine(d5, "copy"));
 			Assert.Equal(All, Files(Path.Combine(d5, "copy")));
+			// a copy that fails is not reported as copied
+			int logged = 0;
+			fm.CopyLog += delegate(string o, string d) { logged++; };
+			Assert.ThrowsAny<IOException>(delegate { fm.CopyArray(new string[] { Path.Combine(src, "a.jpg") }, Path.Combine(d5, "missing")); });
+			Assert.Equal(0, logged);
 		}
 
 		// Copies a.jpg and b.jpg into a folder where a.jpg holds "old"; gives a.jpg's text afterwards
@@ -154,7 +181,7 @@ namespace fenvavik.Tests
 		[Fact]
 		public void AttributesPolicyOnCopyAndMove()
 		{
-			string src = NewTree(), d1 = NewDir(), d2 = NewDir(), d3 = NewDir();
+			string src = NewTree(), d1 = NewDir(), d2 = NewDir(), d3 = NewDir(), d4 = NewDir();
 			string a = Path.Combine(src, "a.jpg");
 			File.SetAttributes(a, FileAttributes.ReadOnly);
 			FileManager fm = new FileManager();
@@ -166,6 +193,8 @@ namespace fenvavik.Tests
 			Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(Path.Combine(d2, "a.jpg")) & FileAttributes.ReadOnly);
 			Assert.Equal(All, Files(d3));
 			Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(Path.Combine(d3, "a.jpg")) & FileAttributes.ReadOnly);
+			fm.Move(NewTree(), d4, true, Jpg);
+			Assert.Equal(Jpgs, Files(d4));
 		}
 
 		[Fact]

@@ -110,7 +110,7 @@ namespace fenvavik.utils.FileManagement
 		/// <param name="extension">Added extension</param>
 		public void RemoveExtension(string extension)
 		{
-			extensions.Remove(extension);
+			extensions.Remove(extension.ToLower());
 		}
 
 		/// <summary>

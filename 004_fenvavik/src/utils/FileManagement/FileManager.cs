@@ -398,7 +398,7 @@ namespace fenvavik.utils.FileManagement
         /// <returns>Directory tree</returns>
         private TreeNode ListTree(string path, bool sortedByName, ref int prog, int total)
         {
-            OnScanProgress(50 + (int)Math.Ceiling(((double)prog / (double)total) * 50));
+            OnScanProgress(50 + (int)Math.Ceiling(((double)prog / (double)Math.Max(total, 1)) * 50));
             prog++;
             try
             {
@@ -431,7 +431,7 @@ namespace fenvavik.utils.FileManagement
         /// <returns>Directory tree</returns>
         private TreeNode ListTree(string path, bool sortedByName, ref int prog, int total, IFilter filter, IFilter filter2)
         {
-            OnScanProgress(50 + (int)Math.Ceiling(((double)prog / (double)total) * 50));
+            OnScanProgress(50 + (int)Math.Ceiling(((double)prog / (double)Math.Max(total, 1)) * 50));
             prog++;
             try
             {
@@ -705,7 +705,7 @@ namespace fenvavik.utils.FileManagement
                         File.SetAttributes(dest, GetCorrectAttributes(s));
                     }
                 }
-                catch { } finally {
+                catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                     if (fileBlocker != null)
                         fileBlocker.ReleaseObject(dest);
                 }
@@ -764,7 +764,7 @@ namespace fenvavik.utils.FileManagement
                             File.SetAttributes(dest, GetCorrectAttributes(s));
                         }
                     }
-                    catch { } finally {
+                    catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                         if (fileBlocker != null)
                             fileBlocker.ReleaseObject(dest);
                     }
@@ -826,7 +826,7 @@ namespace fenvavik.utils.FileManagement
                             File.SetAttributes(dest, GetCorrectAttributes(s));
                         }
                     }
-                    catch { } finally {
+                    catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                         if (fileBlocker != null)
                             fileBlocker.ReleaseObject(dest);
                     }
@@ -899,7 +899,7 @@ namespace fenvavik.utils.FileManagement
                         File.SetAttributes(dest, GetCorrectAttributes(s));
                     }
                 }
-                catch { } finally {
+                catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                     if (fileBlocker != null)
                         fileBlocker.ReleaseObject(dest);
                 }
@@ -968,7 +968,7 @@ namespace fenvavik.utils.FileManagement
                         File.SetAttributes(dest, GetCorrectAttributes(s));
                     }
                 }
-                catch { } finally {
+                catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                     if (fileBlocker != null)
                         fileBlocker.ReleaseObject(dest);
                 }
@@ -1049,7 +1049,7 @@ namespace fenvavik.utils.FileManagement
                             File.SetAttributes(dest, GetCorrectAttributes(s));
                         }
                     }
-                    catch { } finally {
+                    catch (IOException) { if (fileOverwritePolicy == OverwritePolicy.OverwriteAll || !File.Exists(dest)) throw; } finally {
                         if (fileBlocker != null)
                             fileBlocker.ReleaseObject(dest);
                     }

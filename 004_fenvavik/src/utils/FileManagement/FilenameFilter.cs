@@ -40,10 +40,10 @@ namespace fenvavik.utils.FileManagement
 		/// <param name="filenames">list of filenames not capital-disciminative</param>
 		public FilenameFilter(string[] filenames)
 		{
-			this.filenames=new ArrayList(filenames);
+			this.filenames=new ArrayList(filenames.Length);
 			foreach(string filename in filenames)
 			{
-				filename.ToUpper();
+				this.filenames.Add(filename.ToUpper());
 			}	
 			policy=FilterPolicy.Permit;
 
@@ -66,10 +66,10 @@ namespace fenvavik.utils.FileManagement
 		/// <param name="policy">Indicates whether the filter is permitter or forbidden</param>
 		public FilenameFilter(string[] filenames,FilterPolicy policy)
 		{
-			this.filenames=new ArrayList(filenames);
+			this.filenames=new ArrayList(filenames.Length);
 			foreach(string filename in filenames)
 			{
-				filename.ToUpper();
+				this.filenames.Add(filename.ToUpper());
 			}	
 			this.policy=policy;
 		}
@@ -102,7 +102,7 @@ namespace fenvavik.utils.FileManagement
 		/// <param name="filename">Added filename</param>
 		public void RemoveFile(string filename)
 		{
-			filenames.Remove(filename);
+			filenames.Remove(filename.ToUpper());
 		}
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace fenvavik.utils.FileManagement
 		/// <returns>Returns whether the filename passes the filter or not</returns>
 		public virtual bool Check(string filename)
 		{
-			string fil=filename.ToUpper();
+			string fil=Path.GetFileName(filename).ToUpper();
 
 			foreach(string f in filenames)
 			{
@@ -207,15 +207,15 @@ namespace fenvavik.utils.FileManagement
         /// <param name="extension">Extension to be added</param>
         public void AddExtension(string extension)
         {
-            if (extension.Length != 3)
+            if (extension.Length == 0)
             {
-                throw new ArgumentException("The name of the extension is too large.", "extension");
+                throw new ArgumentException("The name of the extension is empty.", "extension");
             }
 
             extension = extension.ToLower();
             char[] exttempo = extension.ToCharArray();
             String invalidChars = new String(Path.InvalidPathChars);
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < exttempo.Length; i++)
             {
                 if (invalidChars.IndexOf(exttempo[i]) != -1)
                 {
@@ -262,7 +262,7 @@ namespace fenvavik.utils.FileManagement
 
             foreach (string extension in extensions)
             {
-                if (ext.Equals("." + extension))
+                if (ext.Equals("." + extension.ToLower()))
                 {
                     return ((ExtensionPolicy == FilterPolicy.Permit)
                         ? checkingIfExtended && base.Check(filename)

@@ -29,6 +29,7 @@ namespace fenvavik.utils.FileManagement
             NewName = toCopy.NewName;
             Size = toCopy.Size;
             OriginalPath = toCopy.OriginalPath;
+            MediaNum = toCopy.MediaNum;
         }
 
     }

@@ -11,7 +11,7 @@ namespace fenvavik.utils.FileManagement
 	{
 		// Constantes
 
-		private static readonly long SEM_FAILCRITICALERRORS = 0x0001;
+		private static readonly uint SEM_FAILCRITICALERRORS = 0x0001;
 
 		// Miembros privados
 
@@ -40,7 +40,7 @@ namespace fenvavik.utils.FileManagement
 		[DllImport("kernel32.dll")]
 		private static extern long DeviceIoControl(long hDevice, long controlMode, StringBuilder lpInBuffer, long nInBufferSize, StringBuilder lpOutBuffer, long nOutBufferSize, long lpBytesReturned, StringBuilder lpOverlapped);
 		[DllImport("kernel32.dll")]
-		private static extern long SetErrorMode(long errorMode);
+		private static extern uint SetErrorMode(uint errorMode);
 
 		// Enumerados internos
 
