@@ -80,6 +80,8 @@ namespace fenvavik.Tests
 		[Fact]
 		public void SilentFlagHidesTheFormAndStillImports()
 		{
+			// the worker thread must touch the form only through Invoke
+			Control.CheckForIllegalCrossThreadCalls = true;
 			foreach (bool silent in new bool[] { true, false })
 			{
 				string inst = NewInstall();
@@ -95,6 +97,7 @@ namespace fenvavik.Tests
 				Assert.True(File.Exists(Path.Combine(dest, "order1/images/a.jpg")));
 				Assert.False(Directory.Exists(source));
 			}
+			Control.CheckForIllegalCrossThreadCalls = false;
 		}
 
 		[Fact]

@@ -116,7 +116,7 @@ namespace fenvavik.iDesk.OrderImporter
         {
             // No token is passed, so the folder is resolved for the calling process; the result is
             // whatever SHGetFolderPath wrote into the builder.
-            StringBuilder path = new StringBuilder();
+            StringBuilder path = new StringBuilder(260);
             SHGetFolderPath(IntPtr.Zero, SIDL_COMMON_DOCUMENTS, IntPtr.Zero, 0, path);
             return path.ToString();
         }
@@ -137,6 +137,7 @@ namespace fenvavik.iDesk.OrderImporter
                 uint dwThisSessionId;
                 IntPtr hUserToken = IntPtr.Zero;
                 IntPtr hProcess;
+                IntPtr hOpenedProcess;
                 StringBuilder sbAppData;
 
                 // Starts at uint.MaxValue so that if the console session can't be read, no real
@@ -167,6 +168,7 @@ namespace fenvavik.iDesk.OrderImporter
                             if (dwThisSessionId == dwActiveConsoleSessionId || lstProcess.Length == 1)
                             {
                                 hUserToken = IntPtr.Zero;
+                                hOpenedProcess = IntPtr.Zero;
                                 try
                                 {
                                     // Utiliza los privilegios del proceso explorer.exe del usuario actual para leer la carpeta AppData del perfil
@@ -180,14 +182,14 @@ namespace fenvavik.iDesk.OrderImporter
                                     }
                                     catch
                                     {
-                                        hProcess = OpenProcess(ProcessAccessFlags.QueryInformation, true, lstProcess[i].Id);
+                                        hProcess = hOpenedProcess = OpenProcess(ProcessAccessFlags.QueryInformation, true, lstProcess[i].Id);
                                     }
                                     // A false return skips this instance and moves on to the next;
                                     // on success the folder is read through the user's token and
                                     // break leaves the per-instance loop.
                                     if (OpenProcessToken(hProcess, TOKEN_QUERY, ref hUserToken))
                                     {
-                                        sbAppData = new StringBuilder();
+                                        sbAppData = new StringBuilder(260);
                                         SHGetFolderPath(IntPtr.Zero, CSIDL_APPDATA, hUserToken, 0, sbAppData);
 
                                         appdatafolder = sbAppData.ToString();
@@ -197,10 +199,12 @@ namespace fenvavik.iDesk.OrderImporter
                                 catch { }
                                 finally
                                 {
-                                    // Only the token handle is closed here, and only when
-                                    // OpenProcessToken set it.
+                                    // The token handle is closed when OpenProcessToken set it, and the
+                                    // process handle when OpenProcess opened it (Process owns its Handle).
                                     if (hUserToken != IntPtr.Zero)
                                         CloseHandle(hUserToken);
+                                    if (hOpenedProcess != IntPtr.Zero)
+                                        CloseHandle(hOpenedProcess);
                                 }
                             }
                         }
@@ -217,7 +221,7 @@ namespace fenvavik.iDesk.OrderImporter
                 {
                     // No process gave a usable token, so app data is resolved for the current
                     // process's own user.
-                    sbAppData = new StringBuilder();
+                    sbAppData = new StringBuilder(260);
                     SHGetFolderPath(IntPtr.Zero, CSIDL_APPDATA, IntPtr.Zero, 0, sbAppData);
                     appdatafolder = sbAppData.ToString();
                 }

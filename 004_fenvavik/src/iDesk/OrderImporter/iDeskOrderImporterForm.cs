@@ -271,7 +271,7 @@ namespace fenvavik.iDesk.OrderImporter
 					case "ca": //Catalán
 						LITERAL_MESSAGE1 = "Processant, un moment si us plau";
 						break;
-					case "zh-CN": //Chino
+					case "zh": //Chino
 						LITERAL_MESSAGE1 = "正在运行,请稍候";
 						break;
 					case "nl": // Holandés
@@ -304,7 +304,7 @@ namespace fenvavik.iDesk.OrderImporter
 						LITERAL_MESSAGE2 = "Vent venligst. Processen kan tage et par minutter";
 						break;
 					case "el": // Griego
-						LITERAL_MESSAGE2 = "Подождите … Этот процесс может занять несколько минут";
+						LITERAL_MESSAGE2 = "Παρακαλώ περιμένετε. Η διαδικασία μπορεί να διαρκέσει μερικά λεπτά";
 						break;
 					case "pt": // Portugues
 						LITERAL_MESSAGE2 = "Por favor, espere. O processo podería tardar uns minutos";
@@ -318,7 +318,7 @@ namespace fenvavik.iDesk.OrderImporter
 					case "ca": //Catalán
 						LITERAL_MESSAGE2 = "Si us plau, espereu. El procès podria trigar encara uns minuts";
 						break;
-					case "zh-CN": //Chino
+					case "zh": //Chino
 						LITERAL_MESSAGE2 = "Please, wait. The progress could take a few minutes";
 						break;
 					case "nl": // Holandés
@@ -389,8 +389,9 @@ namespace fenvavik.iDesk.OrderImporter
 			{
 				TraceLog("RunOrderImporter", "-------------------- RESULTADO {0} --------------------", res);
 				TraceLog("RunOrderImporter", "-------------------- FIN importación --------------------");
-				// Runs whatever the outcome, so the window never stays open after the import.
-				Close();
+				// Runs whatever the outcome, so the window never stays open after the import; the
+				// form is closed on its own UI thread.
+				Invoke(new MethodInvoker(Close));
 			}
 		}
 
