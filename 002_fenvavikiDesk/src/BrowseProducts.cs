@@ -358,9 +358,9 @@ namespace fenvavik.iDesk
 			{
 				foreach(UltraTreeNode n in value)
 				{
-					// Each node is found by its Key in the tree's root Nodes collection and marked
+					// Each node is found by its Key anywhere in the tree and marked
 					// selected; nodes that were already selected are not cleared first.
-					tree.Nodes[n.Key].Selected=true;
+					tree.GetNodeByKey(n.Key).Selected=true;
 				}
 				tree.Refresh();
 			}

@@ -299,7 +299,7 @@ using Infragistics.Win;
 			{
 				foreach(UltraTreeNode node in value)
 				{
-					tree.Nodes[node.Key].Selected = true;
+					tree.GetNodeByKey(node.Key).Selected = true;
 				}
 				tree.Refresh();
 			}

@@ -617,13 +617,16 @@ namespace fenvavik.iDesk
 			switch (mEnumWorkTypes)
 			{
 				case enumWorkTypes.Album:
-					strNodeKey = string.Format(productPattern,"Album", mAlbumList[0].IDProducto);
+					if (mAlbumList != null && mAlbumList.Length > 0)
+						strNodeKey = string.Format(productPattern,"Album", mAlbumList[0].IDProducto);
 					break;
 				case enumWorkTypes.Composition:
-					strNodeKey = string.Format(productPattern,"Composition", mCompositionList[0].IDProducto);
+					if (mCompositionList != null && mCompositionList.Length > 0)
+						strNodeKey = string.Format(productPattern,"Composition", mCompositionList[0].IDProducto);
 					break;
 				case enumWorkTypes.Gift:
-					strNodeKey = string.Format(productPattern,"Gift", mGiftList[0].IDProducto);
+					if (mGiftList != null && mGiftList.Length > 0)
+						strNodeKey = string.Format(productPattern,"Gift", mGiftList[0].IDProducto);
 					break;
 			}
 			UltraTreeNode utParent = findParent(strNodeKey);

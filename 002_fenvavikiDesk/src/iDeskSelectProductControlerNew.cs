@@ -870,13 +870,16 @@ namespace fenvavik.iDesk
             switch (mEnumWorkTypes)
             {
                 case ProductModel.enumWorkTypes.ALBUM:
-                    strKey = string.Format("PRODUCTO_{0}_{1}", "Album", mAlbumList[0].IDProducto);
+                    if (mAlbumList != null && mAlbumList.Length > 0)
+                        strKey = string.Format("PRODUCTO_{0}_{1}", "Album", mAlbumList[0].IDProducto);
                     break;
                 case ProductModel.enumWorkTypes.COMPOSITION:
-                    strKey = string.Format("PRODUCTO_{0}_{1}", "Composition", mCompositionList[0].IDProducto);
+                    if (mCompositionList != null && mCompositionList.Length > 0)
+                        strKey = string.Format("PRODUCTO_{0}_{1}", "Composition", mCompositionList[0].IDProducto);
                     break;
                 case ProductModel.enumWorkTypes.GIFT:
-                    strKey = string.Format("PRODUCTO_{0}_{1}", "Gift", mGiftList[0].IDProducto);
+                    if (mGiftList != null && mGiftList.Length > 0)
+                        strKey = string.Format("PRODUCTO_{0}_{1}", "Gift", mGiftList[0].IDProducto);
                     break;
 
             }

@@ -453,7 +453,7 @@ namespace fenvavik.iDesk
 
 		public Color AppInfoPanelTitleColor
 		{
-			set{infoPanel1.ForeColor = value;}
+			set{infoPanel1.TitleColor = value;}
 		}
 
 		public Font AppInfoPanelTitleFont
@@ -463,7 +463,7 @@ namespace fenvavik.iDesk
 
 		public Color AppInfoPanelContentColor
 		{
-			set{infoPanel1.ForeColor = value;}
+			set{infoPanel1.ContentColor = value;}
 		}
 
 		public Font AppInfoPanelContentFont
@@ -696,7 +696,7 @@ namespace fenvavik.iDesk
 
 		public Color AppTemplatePanelTitleColor
 		{
-			set{templateInfo1.ForeColor = value;}
+			set{templateInfo1.TitleColor = value;}
 		}
 
 		public Font AppTemplatePanelTitleFont
@@ -706,7 +706,7 @@ namespace fenvavik.iDesk
 
 		public Color AppTemplatePanelContentColor
 		{
-			set{templateInfo1.ForeColor = value;}
+			set{templateInfo1.ContentColor = value;}
 		}
 
 		public Font AppTemplatePanelContentFont

@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
 using fenvavik.utils.Database;
+using Infragistics.Win.UltraWinTree;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -152,6 +153,18 @@ namespace fenvavik.iDesk.Tests
 			ClickTile("PRODUCTO_Catalog_2");
 			controler.View.ButtonRight1.PerformClick();
 			Assert.Same(wedding, chosen);
+		}
+
+		[Fact]
+		public void SelectedAndResetWithoutThatListKeepTheChosenProduct()
+		{
+			LoadCatalog();
+			controler.View.treeControl.Selected = new UltraTreeNode[] { controler.View.treeControl.tree.GetNodeByKey("PRODUCTO_Catalog_2") };
+			Assert.Same(wedding, controler.Album);
+			controler.Reset();
+			controler.setGiftList(new Gift[0]);
+			controler.EnumWorkTypes = enumWorkTypes.GIFT;
+			Assert.Same(wedding, controler.Album);
 		}
 
 		[Fact]

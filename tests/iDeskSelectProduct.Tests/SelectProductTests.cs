@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using fenvavik.CommonControls;
 using fenvavik.iDesk;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
@@ -126,6 +127,10 @@ namespace fenvavik.iDesk.Tests
 			Assert.False(folder.Expanded);
 			Assert.Same(album, controler.Album);
 			Assert.Equal(4, selections);
+
+			// The tree control's Selected finds a node below the roots too
+			controler.View.treeControl.Selected = new UltraTreeNode[] { tree.GetNodeByKey("PRODUCTO_Catalog_2") };
+			Assert.Same(composition, controler.Composition);
 		}
 
 		void DoubleClick(string key)
@@ -177,6 +182,34 @@ namespace fenvavik.iDesk.Tests
 			controler.EnumWorkTypes = enumWorkTypes.Gift;
 			Assert.True(tree.GetNodeByKey("PRODUCTO_Gift_8").Selected);
 			Assert.Same(first, controler.Gift);
+		}
+
+		[Fact]
+		public void ResetAndEnumWorkTypesWithoutThatListKeepTheChosenProduct()
+		{
+			LoadCatalog();
+			controler.Reset();
+			controler.setGiftList(new Gift[0]);
+			controler.EnumWorkTypes = enumWorkTypes.Gift;
+			Assert.Same(album, controler.Album);
+		}
+
+		[Fact]
+		public void ViewColoursStyleEachPanelsTitleAndContent()
+		{
+			using (iDeskSelectProductView view = new iDeskSelectProductView())
+			{
+				view.AppInfoPanelTitleColor = Color.Red;
+				view.AppInfoPanelContentColor = Color.Blue;
+				view.AppTemplatePanelTitleColor = Color.Green;
+				view.AppTemplatePanelContentColor = Color.Navy;
+				foreach (string name in new string[] { "infoPanel1", "templateInfo1" })
+				{
+					InfoPanel panel = (InfoPanel)typeof(iDeskSelectProductView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+					Assert.Equal(name == "infoPanel1" ? Color.Red : Color.Green, panel.TitleColor);
+					Assert.Equal(name == "infoPanel1" ? Color.Blue : Color.Navy, panel.ContentColor);
+				}
+			}
 		}
 
 		[Fact]
