@@ -52,8 +52,8 @@ namespace fenvavik.iDesk
 		private System.Drawing.Color	squareLineColor;
 		private System.Drawing.Pen		squareLinePen;
 		/// <summary>
-		/// The line pen is built from this width only in the constructor and in the SquareLineColor
-		/// setter.
+		/// The line pen is built from this width in the constructor and in the SquareLineColor and
+		/// LineWidth setters.
 		/// </summary>
 		private float					lineWidth;
 		private string					titleString;
@@ -124,7 +124,7 @@ namespace fenvavik.iDesk
 		public float LineWidth
 		{			
 			get{return lineWidth;}
-			set{lineWidth=value;Refresh();}
+			set{lineWidth=value;squareLinePen=new System.Drawing.Pen(squareLineColor,lineWidth);Refresh();}
 		}
 
 		[Browsable(true),
@@ -520,11 +520,12 @@ namespace fenvavik.iDesk
 			CalculatePositions(g);
 			ExtendedGraphics eG= new ExtendedGraphics(g);
 
-			// Order matters: the tab is drawn first, then the panel, then the title on top. The
-			// panel also uses the tab brush, so the tab and the panel appear as one shape.
+			// Order matters: the tab is drawn first, then the framed panel in the square colours,
+			// then the title on top.
 			eG.FillRoundHalfRectangle(this.tabBackBrush,rcTab,radius);
 
-			g.FillRectangle(tabBackBrush,rcPanel);
+			g.FillRectangle(squareBackBrush,rcPanel);
+			g.DrawRectangle(squareLinePen,rcPanel.X,rcPanel.Y,rcPanel.Width-1,rcPanel.Height-1);
 
 			g.DrawString(titleString,titleFont,titleBrush,rcText,format);
 		}

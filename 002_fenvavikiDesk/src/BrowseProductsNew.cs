@@ -75,7 +75,7 @@ using Infragistics.Win;
 		public float LineWidth
 		{
 			get{return lineWidth;}
-			set{lineWidth = value; this.Refresh(); }
+			set{lineWidth = value; squareLinePen = new Pen(squareLineColor, lineWidth); this.Refresh(); }
 		}
 		[
 		System.ComponentModel.Category("Personalización"),
@@ -381,7 +381,8 @@ using Infragistics.Win;
 			
 			fenvavik.CommonControls.ExtendedGraphics eg = new fenvavik.CommonControls.ExtendedGraphics(g);
 			eg.FillRoundHalfRectangle(tabBackBrush, rcTab, radius);
-			g.FillRectangle(tabBackBrush, rcPanel);
+			g.FillRectangle(squareBackBrush, rcPanel);
+			g.DrawRectangle(squareLinePen, rcPanel.X, rcPanel.Y, rcPanel.Width - 1, rcPanel.Height - 1);
 			g.DrawString(titleString, titleFont, titleBrush, rcText, format);
 
 

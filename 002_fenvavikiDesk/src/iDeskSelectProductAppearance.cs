@@ -306,7 +306,6 @@ namespace fenvavik.iDesk
 		}
 		[Category("Panel Arbol")]
 		[Description("Tamaño de las imágenes(iconos) del arbol.")]
-		[Editor(typeof(RelativeFileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[Browsable(true)]
 		[Bindable(true)]
 		public Size AppTreeImageSize

@@ -244,8 +244,7 @@ namespace fenvavik.iDesk
         [Category("Panel Arbol"),
         Description("Tamaño de las imágenes(iconos) del arbol."),
         Browsable(true),
-        Bindable(true),
-        Editor(typeof(fenvavik.utils.RelativeFileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        Bindable(true)]
         public System.Drawing.Size AppTreeImageSize
         {
             get { return appTreeImageSize; }
@@ -661,7 +660,6 @@ namespace fenvavik.iDesk
         Description("Tamaño Normal de los iconos de producto"),
         Browsable(true),
         Bindable(true),
-        Editor(typeof(fenvavik.utils.RelativeFileNameEditor), typeof(System.Drawing.Design.UITypeEditor)),
         DefaultValue(typeof(System.Drawing.Size), "128, 216")]
         public Size ImaxIcoNodeSizeNormal
         {
@@ -673,7 +671,6 @@ namespace fenvavik.iDesk
         Description("Tamaño Grande de los iconos de producto"),
         Browsable(true),
         Bindable(true),
-        Editor(typeof(fenvavik.utils.RelativeFileNameEditor), typeof(System.Drawing.Design.UITypeEditor)),
         DefaultValue(typeof(System.Drawing.Size), "128, 216")]
         public Size ImaxIcoNodeSizeBig
         {

@@ -973,7 +973,7 @@ namespace fenvavik.iDesk
 		{
 			set
 			{
-				productInfo.ForeColor = value;
+				productInfo.pnlProductDescription.TitleForeColor = value;
 			}
 		}
 

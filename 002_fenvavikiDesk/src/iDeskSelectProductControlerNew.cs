@@ -787,6 +787,7 @@ namespace fenvavik.iDesk
             }
 			finally
 			{
+                bLoadingTree = false;
                 oMessageBox.CloseProgress();
                 oMessageBox.CloseProgress2();
 			}
