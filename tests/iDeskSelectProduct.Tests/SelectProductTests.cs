@@ -203,12 +203,13 @@ namespace fenvavik.iDesk.Tests
 				view.AppInfoPanelContentColor = Color.Blue;
 				view.AppTemplatePanelTitleColor = Color.Green;
 				view.AppTemplatePanelContentColor = Color.Navy;
-				foreach (string name in new string[] { "infoPanel1", "templateInfo1" })
-				{
-					InfoPanel panel = (InfoPanel)typeof(iDeskSelectProductView).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
-					Assert.Equal(name == "infoPanel1" ? Color.Red : Color.Green, panel.TitleColor);
-					Assert.Equal(name == "infoPanel1" ? Color.Blue : Color.Navy, panel.ContentColor);
-				}
+				BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+				InfoPanel info = (InfoPanel)typeof(iDeskSelectProductView).GetField("infoPanel1", hidden).GetValue(view);
+				InfoPanel template = (InfoPanel)typeof(iDeskSelectProductView).GetField("templateInfo1", hidden).GetValue(view);
+				Assert.Equal(Color.Red, info.TitleColor);
+				Assert.Equal(Color.Blue, info.ContentColor);
+				Assert.Equal(Color.Green, template.TitleColor);
+				Assert.Equal(Color.Navy, template.ContentColor);
 			}
 		}
 
