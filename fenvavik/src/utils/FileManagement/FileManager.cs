@@ -727,7 +727,7 @@ namespace fenvavik.utils.FileManagement
         {
             string dest = "";
             string origin = "";
-            string oldname = "";
+            string newname = "";
             foreach (string s in Entries)
             {
                 if (IsCancelled())
@@ -740,9 +740,9 @@ namespace fenvavik.utils.FileManagement
                     origin = Path.GetFileName(s);
                     if (this.renamingPolicy == RenamePolicy.Rename)
                     {
-                        oldname = renamer.Rename(origin);
-                        dest = DestPath + "\\" + oldname;
-                        this.renamedPairList.Add(new RenamedPair(origin, oldname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
+                        newname = renamer.Rename(origin);
+                        dest = DestPath + "\\" + newname;
+                        this.renamedPairList.Add(new RenamedPair(origin, newname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
                     }
                     else
                         dest = DestPath + "\\" + origin;
@@ -789,7 +789,7 @@ namespace fenvavik.utils.FileManagement
             string[] files = Directory.GetFiles(SrcPath);
             string dest = "";
             string origin = "";
-            string oldname = "";
+            string newname = "";
             foreach (string s in files)
             {
                 if (IsCancelled())
@@ -802,9 +802,9 @@ namespace fenvavik.utils.FileManagement
                      origin = Path.GetFileName(s);
                      if (this.renamingPolicy == RenamePolicy.Rename)
                      {
-                         oldname = renamer.Rename(origin);
-                         dest = DestPath + "\\" + oldname;
-                         this.renamedPairList.Add(new RenamedPair(origin, oldname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
+                         newname = renamer.Rename(origin);
+                         dest = DestPath + "\\" + newname;
+                         this.renamedPairList.Add(new RenamedPair(origin, newname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
                      }
                      else
                         dest = DestPath + "\\" + origin;
@@ -1012,7 +1012,7 @@ namespace fenvavik.utils.FileManagement
             string[] files = Directory.GetFiles(SrcPath);
             string dest = "";
             string origin = "";
-            string oldname = "";
+            string newname = "";
             foreach (string s in files)
             {
                 if (IsCancelled())
@@ -1025,9 +1025,9 @@ namespace fenvavik.utils.FileManagement
                     origin = Path.GetFileName(s);
                     if (this.renamingPolicy == RenamePolicy.Rename)
                     {
-                        oldname = renamer.Rename(origin);
-                        dest = DestPath + "\\" + oldname;
-                        this.renamedPairList.Add(new RenamedPair(origin, oldname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
+                        newname = renamer.Rename(origin);
+                        dest = DestPath + "\\" + newname;
+                        this.renamedPairList.Add(new RenamedPair(origin, newname, new System.IO.FileInfo(s).Length, System.IO.Path.GetDirectoryName(s)));
                     }
                     else
                         dest = DestPath + "\\" + origin;
