@@ -213,8 +213,8 @@ namespace fenvavik.utils.FileManagement
         /// <returns>Number of files in the given directory</returns>
         private int GetNumberOfFilesWithFilter(string path, bool recurse, IFilter filter, ref int files, bool fireEvents)
         {
-            string[] den = Directory.GetFiles(path);
-            foreach (string s in den)
+            string[] filenames = Directory.GetFiles(path);
+            foreach (string s in filenames)
                 if (filter.Check(s))
                 {
                     files++;
@@ -339,14 +339,14 @@ namespace fenvavik.utils.FileManagement
             try
             {
                 string[] dirs = Directory.GetDirectories(path);
-                string n = "";
+                string folderName = "";
                 foreach (string s in dirs)
                 {
-                    n = Path.GetFileName(s);
+                    folderName = Path.GetFileName(s);
                     folderNumber++;
                     if (fireEvents)
                         OnScanedFolders(folderNumber);
-                    folders.Add(fullPath ? Path.GetFullPath(s) : n);
+                    folders.Add(fullPath ? Path.GetFullPath(s) : folderName);
                     if (recurse)
                         GetListFolders(s, recurse, fullPath, ref folders, ref folderNumber, fireEvents);
                 }
@@ -369,16 +369,16 @@ namespace fenvavik.utils.FileManagement
             try
             {
                 string[] dirs = Directory.GetDirectories(path);
-                string n = "";
+                string folderName = "";
                 foreach (string s in dirs)
                 {
-                    n = Path.GetFileName(s);
+                    folderName = Path.GetFileName(s);
                     if (filter.Check(s)) //Only the folder with the given file(s) name(s) will be show!
                     {
                         folderNumber++;
                         if (fireEvents)
                             OnScanedFolders(folderNumber);
-                        folders.Add(fullPath ? Path.GetFullPath(s) : n);
+                        folders.Add(fullPath ? Path.GetFullPath(s) : folderName);
                         if (recurse && Directory.GetDirectories(s).Length != 0) //Only recursive if have more folders
                             GetListFolders(s, recurse, fullPath, ref folders, filter, ref folderNumber, fireEvents);
                     }
@@ -577,8 +577,8 @@ namespace fenvavik.utils.FileManagement
         public string[] ListFolders(string path, bool recurse, bool fullPath, bool sortedByName, bool fireEvents)
         {
             ArrayList folderList = new ArrayList();
-            int a = 0;
-            GetListFolders(path, recurse, fullPath, ref folderList, ref a, fireEvents); //Get the list of subdirectories
+            int folderNumber = 0;
+            GetListFolders(path, recurse, fullPath, ref folderList, ref folderNumber, fireEvents); //Get the list of subdirectories
             if (sortedByName)
                 folderList.Sort(); //Sort the arraylist
             string[] list = new string[folderList.Count]; //Convert to string array and return
@@ -599,8 +599,8 @@ namespace fenvavik.utils.FileManagement
         public string[] ListFolders(string path, bool recurse, bool fullPath, bool sortedByName, IFilter filter, bool fireEvents)
         {
             ArrayList folderList = new ArrayList();
-            int a = 0;
-            GetListFolders(path, recurse, fullPath, ref folderList, filter, ref a, fireEvents); //Get the list of subdirectories
+            int folderNumber = 0;
+            GetListFolders(path, recurse, fullPath, ref folderList, filter, ref folderNumber, fireEvents); //Get the list of subdirectories
             if (sortedByName)
                 folderList.Sort(); //Sort the arraylist
             string[] list = new string[folderList.Count]; //Convert to string array and return
@@ -617,12 +617,12 @@ namespace fenvavik.utils.FileManagement
 		/// <returns>Tree with filenames</returns>
         public TreeNode ListTree(string path, bool sortedByName)
         {
-            int i = this.ListFolders(path, true, true, false, true).Length;
+            int total = this.ListFolders(path, true, true, false, true).Length;
             OnScanProgress(12);
             this.NumberOfFiles(path, true, true);
             OnScanProgress(50);
-            int p = 0;
-            return ListTree(path, sortedByName, ref p, i);
+            int prog = 0;
+            return ListTree(path, sortedByName, ref prog, total);
         }
 
 		/// <summary>
@@ -636,12 +636,12 @@ namespace fenvavik.utils.FileManagement
 		/// <returns>Tree with filenames</returns>
         public TreeNode ListTree(string path, bool sortedByName, IFilter filter, IFilter filter2)
         {
-            int i = this.ListFolders(path, true, true, false, filter, true).Length;
+            int total = this.ListFolders(path, true, true, false, filter, true).Length;
             OnScanProgress(12);
             this.NumberOfFiles(path, true, filter2, true);
             OnScanProgress(50);
-            int p = 0;
-            return ListTree(path, sortedByName, ref p, i, filter, filter2);
+            int prog = 0;
+            return ListTree(path, sortedByName, ref prog, total, filter, filter2);
         }
 
 		/// <summary>
@@ -1189,9 +1189,9 @@ namespace fenvavik.utils.FileManagement
                 CopyStructureWithFilter(SrcPath, DestPath, filter,new RenameBase());
                 //Fire End event
                 OnCopyEnd(SrcPath, DestPath);
-                int a = this.renamedPairList.Count;
-                result = new RenamedPair[a];
-                for (int i = 0; i < a; i++)
+                int count = this.renamedPairList.Count;
+                result = new RenamedPair[count];
+                for (int i = 0; i < count; i++)
                     result[i] = new RenamedPair((RenamedPair)(this.renamedPairList[i]));
             }
             return result;
@@ -1223,9 +1223,9 @@ namespace fenvavik.utils.FileManagement
                 //Fire End event
                 OnCopyEnd(SrcPath, DestPath);
 
-                int a = this.renamedPairList.Count;
-                result = new RenamedPair[a];
-                for (int i = 0; i < a; i++)
+                int count = this.renamedPairList.Count;
+                result = new RenamedPair[count];
+                for (int i = 0; i < count; i++)
                     result[i] = new RenamedPair((RenamedPair)(this.renamedPairList[i]));
             }
             return result;
@@ -1244,11 +1244,11 @@ namespace fenvavik.utils.FileManagement
                 //Check up the paths
                 CheckSrcDestParameters(SrcPath, DestPath);
 
-                int c = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
+                int separatorIndex = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string DestPath2 = DestPath;
-                if (c != -1)
+                if (separatorIndex != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(separatorIndex));
                     Directory.CreateDirectory(DestPath2);
                 }
 
@@ -1278,11 +1278,11 @@ namespace fenvavik.utils.FileManagement
                 //Check up the paths
                 CheckSrcDestParameters(SrcPath, DestPath);
 
-                int c = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
+                int separatorIndex = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string DestPath2 = DestPath;
-                if (c != -1)
+                if (separatorIndex != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(separatorIndex));
                     Directory.CreateDirectory(DestPath2);
                 }
 
@@ -1372,9 +1372,9 @@ namespace fenvavik.utils.FileManagement
                 CopyNoStructureWithFilter(SrcPath, DestPath, Recurse, filter,new RenameBase());
                 //Fire End Event
                 OnCopyEnd(SrcPath, DestPath);
-                int a = this.renamedPairList.Count;
-                result = new RenamedPair[a];
-                for (int i = 0; i < a; i++)
+                int count = this.renamedPairList.Count;
+                result = new RenamedPair[count];
+                for (int i = 0; i < count; i++)
                     result[i] = new RenamedPair((RenamedPair)(this.renamedPairList[i]));
             }
             return result;
@@ -1408,9 +1408,9 @@ namespace fenvavik.utils.FileManagement
                 CopyNoStructureWithFilter(SrcPath, DestPath, Recurse, filter, renamer);
                 //Fire End Event
                 OnCopyEnd(SrcPath, DestPath);
-                int a = this.renamedPairList.Count;
-                result = new RenamedPair[a];
-                for (int i = 0; i < a; i++)
+                int count = this.renamedPairList.Count;
+                result = new RenamedPair[count];
+                for (int i = 0; i < count; i++)
                     result[i] = new RenamedPair((RenamedPair)(this.renamedPairList[i]));
             }
             return result;
@@ -1462,9 +1462,9 @@ namespace fenvavik.utils.FileManagement
                 CopyFilesWithFilter(entries, DestPath, filter, renamer);
                 //Fire End Event
                 OnCopyEnd("Array", DestPath);
-                int a = this.renamedPairList.Count;
-                result = new RenamedPair[a];
-                for (int i = 0; i < a; i++)
+                int count = this.renamedPairList.Count;
+                result = new RenamedPair[count];
+                for (int i = 0; i < count; i++)
                     result[i] = new RenamedPair((RenamedPair)(this.renamedPairList[i]));
             }
             return result;
@@ -1632,18 +1632,18 @@ namespace fenvavik.utils.FileManagement
                 //Check up the parameters
                 CheckSrcDestParameters(SrcPath, DestPath);
 
-                int c = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
+                int separatorIndex = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
                 //Se genera un nuevo destino dependiendo si el origen estaba en la raiz
                 string DestPath2 = DestPath;
-                if (c != -1)
+                if (separatorIndex != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(separatorIndex));
                     //Control del caso especial de que el nombre ya exista
                     bool exists = Directory.Exists(DestPath2);
                     int i = 0;
                     while (exists)
                     {
-                        DestPath2 = DestPath + "\\" + "Copia " + i + " de " + Path.GetFileName(SrcPath.Substring(c));
+                        DestPath2 = DestPath + "\\" + "Copia " + i + " de " + Path.GetFileName(SrcPath.Substring(separatorIndex));
                         exists = Directory.Exists(DestPath2);
                         i++;
                     }
@@ -1679,18 +1679,18 @@ namespace fenvavik.utils.FileManagement
                 //Check up the parameters
                 CheckSrcDestParameters(SrcPath, DestPath);
 
-                int c = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
+                int separatorIndex = SrcPath.LastIndexOf(Path.DirectorySeparatorChar);
                 //Se genera un nuevo destino dependiendo si el origen estaba en la raiz
                 string DestPath2 = DestPath;
-                if (c != -1)
+                if (separatorIndex != -1)
                 {
-                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(c));
+                    DestPath2 = DestPath + "\\" + Path.GetFileName(SrcPath.Substring(separatorIndex));
                     //Control del caso especial de que el nombre ya exista
                     bool exists = Directory.Exists(DestPath2);
                     int i = 0;
                     while (exists)
                     {
-                        DestPath2 = DestPath + "\\" + "Copia " + i + " de " + Path.GetFileName(SrcPath.Substring(c));
+                        DestPath2 = DestPath + "\\" + "Copia " + i + " de " + Path.GetFileName(SrcPath.Substring(separatorIndex));
                         exists = Directory.Exists(DestPath2);
                         i++;
                     }
