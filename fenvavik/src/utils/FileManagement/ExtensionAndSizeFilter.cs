@@ -20,8 +20,8 @@ namespace fenvavik.utils.FileManagement
 		{
 			try
 			{
-				FileInfo a = new FileInfo(filename);
-				long size=a.Length;
+				FileInfo fileInfo = new FileInfo(filename);
+				long size=fileInfo.Length;
                    
 				return (((size>=minRange && size<=maxRange)?true:false) && 
 					(base.Check(filename))? true: false);

@@ -9,9 +9,9 @@ namespace fenvavik.utils.FileManagement
 	{
 		private ExtensionAndSizeFilter filter;
 		
-		public ExtensionAndSizeInFolderFilter(ExtensionAndSizeFilter b)
+		public ExtensionAndSizeInFolderFilter(ExtensionAndSizeFilter extensionAndSizeFilter)
 		{
-			filter=b;
+			filter=extensionAndSizeFilter;
 		}
 
 		public  bool Check(string folder)

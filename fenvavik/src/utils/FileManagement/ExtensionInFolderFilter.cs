@@ -9,9 +9,9 @@ namespace fenvavik.utils.FileManagement
 	{
 		private ExtensionFilter filter;
 		
-		public ExtensionInFolderFilter(ExtensionFilter b)
+		public ExtensionInFolderFilter(ExtensionFilter extensionFilter)
 		{
-			filter=b;
+			filter=extensionFilter;
 		}
 
 		public bool Check(string folder)
