@@ -229,11 +229,11 @@ namespace fenvavik.iDesk.OrderImporter
 			{
 				// Two-letter code from the constructing thread's CurrentCulture, e.g. "de" for
 				// de-DE, which selects the German texts below.
-				string texto1 = GetLangCode();
+				string langcode = GetLangCode();
 				// English default covers any language without a case; the "en" case only restates
 				// it.
 				LITERAL_MESSAGE1 = "Processing, one moment please...";
-				switch (texto1)
+				switch (langcode)
 				{
 					case "es": //Español
 						LITERAL_MESSAGE1 = "Procesando, un momento por favor...";
@@ -280,7 +280,7 @@ namespace fenvavik.iDesk.OrderImporter
 				}
 				// The second message is chosen on its own, and some cases keep the English text.
 				LITERAL_MESSAGE2 = "Please, wait. The progress could take a few minutes";
-				switch (texto1)
+				switch (langcode)
 				{
 					case "es": //Español
 						LITERAL_MESSAGE2 = "Por favor, espere. El proceso podría tardar unos minutos";
