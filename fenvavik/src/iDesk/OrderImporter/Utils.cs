@@ -64,7 +64,7 @@ namespace fenvavik.iDesk.OrderImporter
         #endregion
         //////////////////////////////////////////////////////////////////////////////
         private const int CSIDL_APPDATA = 0x1a;
-        private const int SIDL_COMMON_DOCUMENTS = 0x002e;
+        private const int CSIDL_COMMON_DOCUMENTS = 0x002e;
         private const uint TOKEN_QUERY = 0x0008;
 
         static string loggedUserAppData;
@@ -117,7 +117,7 @@ namespace fenvavik.iDesk.OrderImporter
             // No token is passed, so the folder is resolved for the calling process; the result is
             // whatever SHGetFolderPath wrote into the builder.
             StringBuilder path = new StringBuilder(260);
-            SHGetFolderPath(IntPtr.Zero, SIDL_COMMON_DOCUMENTS, IntPtr.Zero, 0, path);
+            SHGetFolderPath(IntPtr.Zero, CSIDL_COMMON_DOCUMENTS, IntPtr.Zero, 0, path);
             return path.ToString();
         }
 
