@@ -2189,7 +2189,7 @@ namespace fenvavik.utils.SendOrder
 		}
 		#endregion
 
-		#region thHolaMundoMethods
+		#region thPluginMethods
 		private void EscanearDirectorios()
 		{
 			while(!bSendOrders)
