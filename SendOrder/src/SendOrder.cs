@@ -966,7 +966,7 @@ namespace fenvavik.utils.SendOrder
 			this.ButtonResend.Size = new System.Drawing.Size(104, 23);
 			this.ButtonResend.TabIndex = 1;
 			this.ButtonResend.Text = "Reenviar";
-			this.ButtonResend.Click += new System.EventHandler(this.ultraButton1_Click);
+			this.ButtonResend.Click += new System.EventHandler(this.ButtonResend_Click);
 			// 
 			// uGridPendientes
 			// 
@@ -1234,7 +1234,7 @@ namespace fenvavik.utils.SendOrder
 			}
 		}
 
-		private void ultraButton1_Click(object sender, EventArgs e)
+		private void ButtonResend_Click(object sender, EventArgs e)
 		{
 			if (uGridPendientes.Rows.Count > 0 && uGridPendientes.Selected.Rows.Count > 0)
 			{
