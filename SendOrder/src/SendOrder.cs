@@ -77,7 +77,7 @@ namespace fenvavik.utils.SendOrder
 		private fenvavik.OrderModel.Order myOrderToSend;
 		private bool bOrderProcessing = false;
 		private bool bFolderAlbumCreate = false;
-		private bool bSendOrders = false;
+		private bool bStopProcesses = false;
 		// Variable para detener/Seguir el proceso
 		private bool bPlay = true;
 		private bool testingFTP = false;
@@ -1264,7 +1264,7 @@ namespace fenvavik.utils.SendOrder
 		#region thEnvioMethods
 		private void MonitorizarDirectorios()
 		{
-			while(!bSendOrders)
+			while(!bStopProcesses)
 			{
 				Application.DoEvents();
 
@@ -1282,7 +1282,7 @@ namespace fenvavik.utils.SendOrder
 		}
 		private void MonitorizarDirectoriosConRegistro()
 		{
-			while(!bSendOrders)
+			while(!bStopProcesses)
 			{
 				Application.DoEvents();
 
@@ -1302,7 +1302,7 @@ namespace fenvavik.utils.SendOrder
 		{
 			try
 			{
-				bSendOrders = true;
+				bStopProcesses = true;
 				ftp.close();
 				thSend.Join(500);
 			}
@@ -1867,7 +1867,7 @@ namespace fenvavik.utils.SendOrder
 		#region thCopyMethods
 		private void CopiarDirectorios()
 		{
-			while(!bSendOrders)
+			while(!bStopProcesses)
 			{
 				Application.DoEvents();
 
@@ -2062,7 +2062,7 @@ namespace fenvavik.utils.SendOrder
 		#region thImprimirMethods
 		private void ImprimirDirectorios()
 		{
-			while(!bSendOrders)
+			while(!bStopProcesses)
 			{
 				Application.DoEvents();
 
@@ -2192,7 +2192,7 @@ namespace fenvavik.utils.SendOrder
 		#region thPluginMethods
 		private void EscanearDirectorios()
 		{
-			while(!bSendOrders)
+			while(!bStopProcesses)
 			{
 				if (bPlay)
 				{
