@@ -2246,7 +2246,7 @@ namespace fenvavik.utils.SendOrder
 		}
 		private void PluginearDirectorio(string strDir)
 		{
-			bool bRes = false;
+			bool bError = false;
 
 			try
 			{
@@ -2290,7 +2290,7 @@ namespace fenvavik.utils.SendOrder
 								txtStatus2.Update();
 								// Si se ha producido un error, visualizarlo y parar el proceso.
 								plugin_OrderLabManagerPluginError();
-								bRes = true;
+								bError = true;
 								//--------------------
 								// Informamos del error producido
 								//--------------------
@@ -2301,17 +2301,17 @@ namespace fenvavik.utils.SendOrder
 						}
 					}
 					else
-						bRes = true;
+						bError = true;
 				}
 				else
-					bRes = true;
+					bError = true;
 				retries++;
-				EndOrderManager.SaveEndOrderFile(strDir+@"\end.xml",bRes?EndOrderStatus.Error:EndOrderStatus.Ok,retries);
+				EndOrderManager.SaveEndOrderFile(strDir+@"\end.xml",bError?EndOrderStatus.Error:EndOrderStatus.Ok,retries);
 				//----------------------------------
 				this.ProcessingOrders = false;
 				//---------------------
 
-				if(!bRes)
+				if(!bError)
 				{
 					//-------------------
 					// Informamos de finalizacion
