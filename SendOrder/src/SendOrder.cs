@@ -2001,7 +2001,7 @@ namespace fenvavik.utils.SendOrder
 
 									if ( album.TapaHeight > order.JobList[0].PrintHeight &&  album.TapaWidth > order.JobList[0].PrintWidth)
 									{
-										RasterImage newImage = (RasterImage)imageProc.NewImage((int)(album.TapaWidth * album.MinDPI / ((double) 25.4)), (int)(album.TapaHeight * album.MinDPI / ((double) 25.4)),Color.White);
+										RasterImage newImage = (RasterImage)imageProc.NewImage((int)(album.TapaWidth * album.MinDPI / 25.4), (int)(album.TapaHeight * album.MinDPI / 25.4),Color.White);
 										RasterImage coverImage = (RasterImage)imageProc.LoadImage(files[i]);
 
 										if (newImage.Width >= coverImage.Width &&  newImage.Height >= coverImage.Height)
