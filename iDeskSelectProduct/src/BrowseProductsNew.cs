@@ -464,7 +464,7 @@ using Infragistics.Win;
 				AfterNodeExpand(sender, e);
 		}
 
-		public event OnTreeMouseUp_ TreeMouseUp;
+		public event OnTreeMouseUpNew TreeMouseUp;
 
 		private void tree_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{			
