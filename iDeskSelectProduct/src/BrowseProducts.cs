@@ -558,14 +558,14 @@ namespace fenvavik.iDesk
 					(int)textPaddingLeft,
 					(int)(textPaddingTop+  (textSize.Height/2) -radius/2), //Centramos en el texto		
 					(int)(textSize.Width+textPaddingRight+textPaddingLeft  ),
-					(int)radius
+					radius
 				);						
 
 
 				// The panel starts just below the title. With a 14-pixel title, panelY = 5 + 14 =
 				// 19, and a 560-high control gives panelHeight 541.
 				int panelY=(int)(textPaddingTop+textPaddingBottom+textSize.Height);				
-				int panelHeight=(int)(this.Height-panelY);				
+				int panelHeight=this.Height-panelY;				
 
 				//Calculamos el rectangulo para el texto
 				rcText=new Rectangle

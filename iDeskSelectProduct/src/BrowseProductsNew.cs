@@ -145,8 +145,8 @@ using Infragistics.Win;
 		]
 		public ImageList TreeImageList
 		{
-			get{return (ImageList)tree.ImageList;}
-			set{tree.ImageList = (ImageList)value; tree.Refresh();}
+			get{return tree.ImageList;}
+			set{tree.ImageList = value; tree.Refresh();}
 		}
 		[
 		System.ComponentModel.Category("Personalización del Arbol"),

@@ -324,7 +324,7 @@ namespace fenvavik.iDesk
         {
             set
             {
-                pnlProductInfo.BackgroundImage = (Image)value;
+                pnlProductInfo.BackgroundImage = value;
             }
         }
 
@@ -340,7 +340,7 @@ namespace fenvavik.iDesk
         {
             set
             {
-                BottomPanel.BackgroundImage = (Image)value;
+                BottomPanel.BackgroundImage = value;
             }
         }
 
@@ -348,7 +348,7 @@ namespace fenvavik.iDesk
         {
             set
             {
-                TopPanel.BackgroundImage = (Image)value;
+                TopPanel.BackgroundImage = value;
             }
         }
 

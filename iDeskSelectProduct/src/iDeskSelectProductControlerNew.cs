@@ -1068,7 +1068,7 @@ namespace fenvavik.iDesk
                 UltraTreeNode tNode = iTree.GetNodeFromPoint(ptTest);
                 if (tNode != null && tNode.Tag != null && ClickButtonRight1 != null)
                 {
-                    ClickButtonRight1(sender, (EventArgs)e);
+                    ClickButtonRight1(sender, e);
                 }
             }
         }
