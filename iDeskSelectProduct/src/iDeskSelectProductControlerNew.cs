@@ -434,12 +434,12 @@ namespace fenvavik.iDesk
         /// <returns></returns>
         internal UltraTreeNode findParent(string idparent)
         {
-            UltraTreeNode einode = null;
+            UltraTreeNode node = null;
 
-            einode = this.view.treeControl.tree.GetNodeByKey(idparent);
+            node = this.view.treeControl.tree.GetNodeByKey(idparent);
           
 
-            return einode;
+            return node;
         }
 
         /// <summary>
@@ -884,11 +884,11 @@ namespace fenvavik.iDesk
                     break;
 
             }
-            UltraTreeNode sepNode = this.findParent(strKey);
-            if (sepNode != null)
+            UltraTreeNode productNode = this.findParent(strKey);
+            if (productNode != null)
             {
-                sepNode.Selected = true;
-                sepNode.BringIntoView();
+                productNode.Selected = true;
+                productNode.BringIntoView();
             }
 
         }
