@@ -72,7 +72,7 @@ namespace fenvavik.iDesk.Tests
 
 		void LoadCatalog()
 		{
-			controler.setColecciones(new FolderStruct[] { SelectProductTests.Folder(4, 0), SelectProductTests.Folder(10, 4), SelectProductTests.Folder(11, 10), SelectProductTests.Folder(12, 4) },
+			controler.setColecciones(new FolderStruct[] { SelectProductTests.Folder((int)enumFolderStruct.CATALOG, 0), SelectProductTests.Folder(10, (int)enumFolderStruct.CATALOG), SelectProductTests.Folder(11, 10), SelectProductTests.Folder(12, (int)enumFolderStruct.CATALOG) },
 				new Album[] { album, wedding }, new Composition[0], new Gift[] { gift });
 		}
 
@@ -170,7 +170,7 @@ namespace fenvavik.iDesk.Tests
 		[Fact]
 		public void ListsKeyTheirProductsForEnumWorkTypesAndOnlyEmptyRootsAreRemoved()
 		{
-			controler.setAlbumList(new FolderStruct[] { SelectProductTests.Folder(20, (int)enumFolderStruct.ALBUMS) }, new Album[] { SelectProductTests.Product<Album>(5, 20, "A5"), SelectProductTests.Product<Album>(6, 1, "A6") });
+			controler.setAlbumList(new FolderStruct[] { SelectProductTests.Folder(20, (int)enumFolderStruct.ALBUMS) }, new Album[] { SelectProductTests.Product<Album>(5, 20, "A5"), SelectProductTests.Product<Album>(6, (int)enumFolderStruct.ALBUMS, "A6") });
 			controler.setGiftList(new Gift[0]);
 			Assert.Equal("CARPETA_Album_20", controler.View.treeControl.tree.GetNodeByKey("PRODUCTO_Album_5").Parent.Key);
 			Assert.Equal("MainAlbum", controler.View.treeControl.tree.GetNodeByKey("PRODUCTO_Album_6").Parent.Key);

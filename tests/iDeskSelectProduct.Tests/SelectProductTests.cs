@@ -81,7 +81,7 @@ namespace fenvavik.iDesk.Tests
 
 		void LoadCatalog()
 		{
-			controler.setColecciones(new FolderStruct[] { Folder(4, 0), Folder(10, 4), Folder(11, 10), Folder(12, 4) },
+			controler.setColecciones(new FolderStruct[] { Folder((int)enumFolderStruct.CATALOG, 0), Folder(10, (int)enumFolderStruct.CATALOG), Folder(11, 10), Folder(12, (int)enumFolderStruct.CATALOG) },
 				new Album[] { album }, new Composition[] { composition }, new Gift[] { gift });
 		}
 
