@@ -46,20 +46,20 @@ namespace fenvavik.iDesk
 			view.ButtonRight1.Click		+= new EventHandler(buttonRight1);
 			view.ButtonRight2.Click		+= new EventHandler(buttonRight2);
 
-			((Control)view).MouseHover += new EventHandler(OnControlDeskPrintProduct_MouseHover);
-			((Control)view.pnlMainPanel).MouseHover += new EventHandler(OnControlDeskPrintProduct_MouseHover);
+			view.MouseHover += new EventHandler(OnControlDeskPrintProduct_MouseHover);
+			view.pnlMainPanel.MouseHover += new EventHandler(OnControlDeskPrintProduct_MouseHover);
 
-			((Control)view.pnlProducts).MouseHover += new EventHandler(OnPanelProduct_MouseOver);
-			((Control)view.lbProducts).MouseHover += new EventHandler(OnPanelProduct_MouseOver);
-			((Control)view.pnlProductBorder).MouseHover += new EventHandler(OnPanelProduct_MouseOver);
+			view.pnlProducts.MouseHover += new EventHandler(OnPanelProduct_MouseOver);
+			view.lbProducts.MouseHover += new EventHandler(OnPanelProduct_MouseOver);
+			view.pnlProductBorder.MouseHover += new EventHandler(OnPanelProduct_MouseOver);
 
-			((Control)view.pnlPrintType).MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
-			((Control)view.lbPrintType).MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
-			((Control)view.pnlPrintTypeBorder).MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
+			view.pnlPrintType.MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
+			view.lbPrintType.MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
+			view.pnlPrintTypeBorder.MouseHover += new EventHandler(OnPanelPrintType_MouseOver);
 
-			((Control)view.pnlPrintMargin).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
-			((Control)view.lbPrintMargin).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
-			((Control)view.pnlPrintMarginBorder).MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
+			view.pnlPrintMargin.MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
+			view.lbPrintMargin.MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
+			view.pnlPrintMarginBorder.MouseHover += new EventHandler(OnPanelPrintMargin_MouseOver);
 
 			view.ImagesBasePath = basePath;
 			this.imagesBasePath = basePath;
