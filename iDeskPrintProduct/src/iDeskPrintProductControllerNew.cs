@@ -185,8 +185,7 @@ namespace fenvavik.iDesk
 			}
 			else
 			{
-				string txt = Locales.LocaleSelectProduct;
-				System.Windows.Forms.MessageBox.Show(txt, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				System.Windows.Forms.MessageBox.Show(Locales.LocaleSelectProduct, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 		private void buttonRight2(object sender, EventArgs args)
@@ -231,8 +230,7 @@ namespace fenvavik.iDesk
 			{
 				try
 				{
-					Bitmap img = new Bitmap( imagePath );
-					return img;
+					return new Bitmap( imagePath );
 				}
 				catch { }
 			}

@@ -80,8 +80,7 @@ namespace fenvavik.iDesk
             {
                 try
                 {
-                    Bitmap b = new Bitmap(fullPath);
-                    return b;
+                    return new Bitmap(fullPath);
                 }
                 catch
                 {
@@ -292,8 +291,7 @@ namespace fenvavik.iDesk
 				plist.Add(print);
 			}
 
-			PrintSorter ps = new PrintSorter();
-			plist.Sort(ps);
+			plist.Sort(new PrintSorter());
 
 			foreach (Print print in plist)
 			{
