@@ -243,12 +243,12 @@ namespace fenvavik.iDesk
 			Hashtable hprints = new Hashtable();
 			foreach (Print print in prints.Values)
 			{
-				string sborder = String.Format("{0}", print.IdPapel);
+				string sidpapel = String.Format("{0}", print.IdPapel);
 				PrintProductNew ppn = null;
 
-				if (hprints.ContainsKey(sborder))
+				if (hprints.ContainsKey(sidpapel))
 				{
-					ppn = (PrintProductNew)hprints[sborder];
+					ppn = (PrintProductNew)hprints[sidpapel];
 				}
 				else
 				{
@@ -258,7 +258,7 @@ namespace fenvavik.iDesk
 					ppn.ProductDescription = GetPrintString((enumPaperSurfaces)print.IdPapel);
 					ppn.ProductSelected += new PrintProductNew.ProductSelectedEventHandler(OnProductTypeSelected);
 					pnlPrintType.Controls.Add(ppn);
-					hprints.Add(sborder, ppn);
+					hprints.Add(sidpapel, ppn);
 				}
 				if (ppn != null)
 				{
